@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using FPI.DataCollector;
+using Fpi.Xml;
+using TOFMS.BuessinessApp;
+
+namespace TOFMS.Tests
+{
+    /// <summary>Starts the program's parts once and gives each test the shipped settings and its own folder.</summary>
+    public static class Setup
+    {
+        private static readonly Lazy<bool> started = new Lazy<bool>(() =>
+        {
+            Program.Initialize();
+            return true;
+        });
+
+        public static void Start()
+        {
+            bool ok = started.Value;
+            foreach (KeyValuePair<string, string> setting in new Dictionary<string, string>
+            {
+                { "SaveType", "0" }, { "SaveMass", "1" }, { "SaveToDB", "1" }, { "timeNum", "2" }, { "fdjz", "1" },
+                { "Unit", "ppb" }, { "startpoint", "1000" }, { "SampleRate", "1" }, { "SampleLength", "10" }, { "DataManger", "0" },
+                { "mza", "0.0000025" }, { "mzb", "0" }, { "mzc", "0" }, { "threshold", "10" }, { "UseBlank", "false" }
+            })
+            {
+                VarConfig.SetValue(setting.Key, setting.Value);
+            }
+            VarConfig.SetValue("SavePath", NewFolder());
+            GlobalManager.autoCorrect = false;
+        }
+
+        public static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "tofms-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        /// <summary>The sample index whose m/z is nearest to the mass, under the settings above.</summary>
+        public static int IndexOf(double mass)
+        {
+            return (int)Math.Round(Math.Sqrt(mass / 0.0000025));
+        }
+    }
+
+    /// <summary>A digitizer giving a flat baseline of 100 with one-point peaks of the given heights at given masses.</summary>
+    public class SpectrumSource : IDataCollectorManager
+    {
+        public Dictionary<double, double> Peaks = new Dictionary<double, double>();
+
+        public List<double> GetChannelData(long recordSize)
+        {
+            List<double> data = new List<double>();
+            for (int i = 0; i < recordSize; i++)
+            {
+                data.Add(100d);
+            }
+            foreach (KeyValuePair<double, double> peak in Peaks)
+            {
+                data[Setup.IndexOf(peak.Key)] += peak.Value;
+            }
+            return data;
+        }
+
+        public void InitManger()
+        {
+        }
+
+        public void SetManger()
+        {
+        }
+
+        public void DriverClose()
+        {
+        }
+    }
+}
