@@ -30,6 +30,8 @@ namespace TOFMS.Tests
             }
             VarConfig.SetValue("SavePath", NewFolder());
             GlobalManager.autoCorrect = false;
+            GlobalManager.GetInstance().twsDic = new Dictionary<string, TWSInfo>();
+            GlobalManager.GetInstance().twsDic1 = new Dictionary<string, TWSInfo1>();
         }
 
         public static string NewFolder()

@@ -878,9 +878,7 @@ namespace TOFMS.BuessinessApp
                             }
                         }
                     }
-                    // break ends the whole search after the first compound that has an entry, so
-                    // at most one compound is checked for each table.
-                    break;
+                    continue;
                 }
                 if (twsDic1.ContainsKey(item.name))
                 {
@@ -891,14 +889,14 @@ namespace TOFMS.BuessinessApp
                         // Each check starts as passed only when its fdb is zero. A check with a
                         // positive fdb must fall within fdb% ± offset% to pass.
                         bool ok1 = info.fdb1 == decimal.Zero;
-                        bool ok2 = info.fdb1 == decimal.Zero;
-                        bool ok3 = info.fdb1 == decimal.Zero;
-                        bool ok4 = info.fdb1 == decimal.Zero;
+                        bool ok2 = info.fdb2 == decimal.Zero;
+                        bool ok3 = info.fdb3 == decimal.Zero;
+                        bool ok4 = info.fdb4 == decimal.Zero;
                         if (!(ok1 && ok2 && ok3 && ok4))
                         {
                             double offset = (double)info.valueOffset / 100d;
                             string key1 = Convert.ToInt32(info.tws1).ToString("F2");
-                            if (chanelInfoDic.ContainsKey(key1) && ok1 && info.fdb1 > decimal.Zero)
+                            if (chanelInfoDic.ContainsKey(key1) && !ok1 && info.fdb1 > decimal.Zero)
                             {
                                 double ratio = chanelInfoDic[key1].peakValue / peakValue;
                                 double upper = (double)info.fdb1 / 100d * (1d + offset);
@@ -911,7 +909,7 @@ namespace TOFMS.BuessinessApp
                                 }
                             }
                             string key2 = Convert.ToInt32(info.tws2).ToString("F2");
-                            if (chanelInfoDic.ContainsKey(key2) && ok2 && info.fdb2 > decimal.Zero)
+                            if (chanelInfoDic.ContainsKey(key2) && !ok2 && info.fdb2 > decimal.Zero)
                             {
                                 double ratio = chanelInfoDic[key2].peakValue / peakValue;
                                 double upper = (double)info.fdb2 / 100d * (1d + offset);
@@ -922,7 +920,7 @@ namespace TOFMS.BuessinessApp
                                 }
                             }
                             string key3 = Convert.ToInt32(info.tws3).ToString("F2");
-                            if (chanelInfoDic.ContainsKey(key3) && ok3 && info.fdb3 > decimal.Zero)
+                            if (chanelInfoDic.ContainsKey(key3) && !ok3 && info.fdb3 > decimal.Zero)
                             {
                                 double ratio = chanelInfoDic[key3].peakValue / peakValue;
                                 double upper = (double)info.fdb3 / 100d * (1d + offset);
@@ -933,7 +931,7 @@ namespace TOFMS.BuessinessApp
                                 }
                             }
                             string key4 = Convert.ToInt32(info.tws4).ToString("F2");
-                            if (chanelInfoDic.ContainsKey(key4) && ok4 && info.fdb4 > decimal.Zero)
+                            if (chanelInfoDic.ContainsKey(key4) && !ok4 && info.fdb4 > decimal.Zero)
                             {
                                 double ratio = chanelInfoDic[key4].peakValue / peakValue;
                                 double upper = (double)info.fdb4 / 100d * (1d + offset);
@@ -960,7 +958,7 @@ namespace TOFMS.BuessinessApp
                             }
                         }
                     }
-                    break;
+                    continue;
                 }
             }
             foreach (NodeValue item in NodeValueRTList)
@@ -981,8 +979,7 @@ namespace TOFMS.BuessinessApp
                 item.currentMolecular = x_Deal_List[item.peakIndex];
                 double value = SetNodeValue(node, item.peakValue, true);
                 item.value = value;
-                // A marked mass still adds its calculated value to the ppb TVOC sum. Only its own
-                // displayed value is set to 0.
+                // A marked mass shows 0 and adds 0 to both TVOC sums.
                 if (item.isTWS)
                 {
                     item.value = 0d;
@@ -991,7 +988,7 @@ namespace TOFMS.BuessinessApp
                 {
                     // The ug value is ppb × molecular weight / 22.4, e.g. 10 ppb with molwt 78
                     // gives 34.8. It stays 0 when molwt does not parse.
-                    item.value_ug = double.Parse(node.molwt) * value / 22.4;
+                    item.value_ug = double.Parse(node.molwt) * item.value / 22.4;
                 }
                 catch (Exception)
                 {
@@ -1040,7 +1037,7 @@ namespace TOFMS.BuessinessApp
             try
             {
                 // The value is 1 for cycles 0 to 99, 2 for cycles 100 to 199, and so on. It sets
-                // which mass file SavaMassData overwrites.
+                // which mass file SavaMassData appends to.
                 SaveCount = CollectIndex / 100L + 1L;
                 if (VarConfig.GetValue("SaveMass") == "1")
                 {
@@ -1100,6 +1097,7 @@ namespace TOFMS.BuessinessApp
                 try
                 {
                     string[] ids = VarConfig.GetValue("normalID").Split(';');
+                    Directory.CreateDirectory(FileName + comDi.TrimEnd('\\'));
                     foreach (string id in ids)
                     {
                         if (string.IsNullOrEmpty(id))
@@ -1225,8 +1223,8 @@ namespace TOFMS.BuessinessApp
                 {
                     Directory.CreateDirectory(FileName + massDi);
                 }
-                // SaveCount rises by one for every 100 cycles, so each .tofms file is rewritten
-                // 100 times and only the last spectrum of each block of 100 remains.
+                // SaveCount rises by one for every 100 cycles, so each .tofms file collects the
+                // spectra of one block of 100 cycles, appended one after another.
                 string file = FileName + massDi + string.Format("{0}", SaveCount) + ".tofms";
                 List<byte> bytes = new List<byte>();
                 // Header order is startPoint, RecordSize, count, then one float per point.
