@@ -15,7 +15,7 @@ namespace TOFMS
     {
         private readonly MenuStrip menu = new MenuStrip();
         private readonly TabControl tabs = new TabControl { Dock = DockStyle.Fill };
-        private readonly ListView timerList = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, MultiSelect = false };
+        private readonly ListView timerList = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, MultiSelect = false, HideSelection = false };
         private readonly System.Windows.Forms.Timer refreshTimer = new System.Windows.Forms.Timer { Interval = 1000 };
 
         public MainForm()

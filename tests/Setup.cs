@@ -32,6 +32,10 @@ namespace TOFMS.Tests
             GlobalManager.autoCorrect = false;
             GlobalManager.GetInstance().twsDic = new Dictionary<string, TWSInfo>();
             GlobalManager.GetInstance().twsDic1 = new Dictionary<string, TWSInfo1>();
+            foreach (MeasureNode node in GlobalManager.GetInstance().measurenodeSortList)
+            {
+                node.node.SetProperty("statue", "1");
+            }
         }
 
         public static string NewFolder()
@@ -39,6 +43,12 @@ namespace TOFMS.Tests
             string folder = Path.Combine(Path.GetTempPath(), "tofms-tests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             return folder;
+        }
+
+        /// <summary>Today's log lines.</summary>
+        public static string[] Log()
+        {
+            return File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log", DateTime.Now.ToString("yyyy-MM-dd") + ".log"));
         }
 
         /// <summary>The sample index whose m/z is nearest to the mass, under the settings above.</summary>

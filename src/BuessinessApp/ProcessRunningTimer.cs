@@ -114,8 +114,7 @@ namespace TOFMS.BuessinessApp
                 {
                     if (!GetProcess())
                     {
-                        // Random.Next(Count - 1) returns 0 to Count - 2, so the last queued
-                        // channel is picked only when it is the only one left.
+                        // Any queued channel may be picked.
                         int index = GetRandom(channelInfosList);
                         int count = channelInfosList.Count;
                         currentChanel = channelInfosList[index % count];
@@ -186,7 +185,7 @@ namespace TOFMS.BuessinessApp
         public int GetRandom(List<ChanelParams> chanels)
         {
             System.Random random = new Random();
-            int i = random.Next(chanels.Count - 1);
+            int i = random.Next(chanels.Count);
             return i;
         }
 

@@ -470,8 +470,8 @@ namespace TOFMS.DBApp
         /// </summary>
         public void Initialize()
         {
-            // Creates every table the save methods write to; fpi_1, used by CheckDataAndDeal, is
-            // not created here.
+            // Creates every table the save methods write to; fpi_1 is not created here (the storage
+            // of the current values makes it), but once it exists, new variables get their columns.
             CreateNewCycleDataTable();
             CreateDayDataTable();
             CreateHourDataTable();
@@ -482,6 +482,7 @@ namespace TOFMS.DBApp
             CreateMCPTable();
             CreateMCPDetailTable();
             CreateSendDatasMessageTable();
+            CheckDataAndDeal();
         }
     }
 }
