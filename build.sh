@@ -43,7 +43,7 @@ case "${1:-}" in
     dotnet build tests/TOFMS.Tests.csproj -v q -nologo
     out=tests/bin/Debug/net48
     set +e
-    xvfb-run -a mono "$out/xunit.console.exe" "$out/TOFMS.Tests.dll" -noshadow -parallel none | tee test-output.txt
+    timeout 1800 xvfb-run -a mono "$out/xunit.console.exe" "$out/TOFMS.Tests.dll" -noshadow -parallel none | tee test-output.txt
     status=${PIPESTATUS[0]}
     set -e
     summary=$(grep -E "Total: [0-9]+" test-output.txt | tail -n 1)

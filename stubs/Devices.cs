@@ -46,24 +46,24 @@ namespace FPI.DataCollector
             LogUtil.Info("KeysightU5309A", "close");
         }
 
-        /// <summary>recordSize samples: a baseline near 100 with noise and peaks at fixed fractions of the record.</summary>
+        /// <summary>recordSize samples: a baseline near 100 with noise and peaks at fixed samples.</summary>
         public List<double> GetChannelData(long recordSize)
         {
             if (!open)
             {
                 throw new InvalidOperationException("digitizer is closed");
             }
-            double[] peaks = { 0.4817, 0.5586, 0.6066, 0.6512, 0.6928 };
+            int[] peaks = { 4817, 5586, 6066, 6512, 6928 };
             List<double> data = new List<double>();
             lock (random)
             {
                 for (long i = 0; i < recordSize; i++)
                 {
                     double value = 100d + random.NextDouble() * 10d;
-                    foreach (double peak in peaks)
+                    foreach (int peak in peaks)
                     {
-                        double distance = (i - peak * recordSize) / 4d;
-                        value += 2000d * (1d + peak) * Math.Exp(-distance * distance);
+                        double distance = (i - peak) / 4d;
+                        value += peak / 2d * Math.Exp(-distance * distance);
                     }
                     data.Add(value);
                 }

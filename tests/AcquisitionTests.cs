@@ -68,7 +68,7 @@ namespace TOFMS.Tests
 
             Assert.StartsWith("time:2;a:0.0000025;", Lines(run + "\\参数\\parms.txt")[0]);
             walkParameter parameter = JsonHelper.StringToObject<walkParameter>(File.ReadAllText(run + "\\参数\\parms.json"));
-            Assert.Equal(9001, parameter.pointCount);
+            Assert.Equal(11001, parameter.pointCount);
             Assert.Contains(parameter.factorInfoList, f => f.name == "苯" && f.molecular == 78);
 
             Assert.Equal(cycles, Lines(run + "\\峰信息\\peak.txt").Length);
@@ -82,7 +82,7 @@ namespace TOFMS.Tests
             Assert.Equal("30.00", Lines(run + "\\浓度信息\\VOC\\tvoc.txt")[0].Split(',')[0]);
             Assert.Equal("3000.00", Lines(run + "\\浓度信息\\VOC\\tic.txt")[0].Split(',')[0]);
             Assert.Equal(cycles, Lines(run + "\\浓度信息\\常规因子\\SO2.txt").Length);
-            Assert.Equal(cycles * (12 + 4 * 9001), new FileInfo(run + "\\质谱图\\1.tofms").Length);
+            Assert.Equal(cycles * (12 + 4 * 11001), new FileInfo(run + "\\质谱图\\1.tofms").Length);
             Assert.Equal(rows + cycles, NewCycleRows());
         }
     }

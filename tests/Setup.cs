@@ -22,7 +22,7 @@ namespace TOFMS.Tests
             foreach (KeyValuePair<string, string> setting in new Dictionary<string, string>
             {
                 { "SaveType", "0" }, { "SaveMass", "1" }, { "SaveToDB", "1" }, { "timeNum", "2" }, { "fdjz", "1" },
-                { "Unit", "ppb" }, { "startpoint", "1000" }, { "SampleRate", "1" }, { "SampleLength", "10" }, { "DataManger", "0" },
+                { "Unit", "ppb" }, { "startpoint", "1000" }, { "SampleRate", "1" }, { "SampleLength", "12" }, { "DataManger", "0" },
                 { "mza", "0.0000025" }, { "mzb", "0" }, { "mzc", "0" }, { "threshold", "10" }, { "UseBlank", "false" }
             })
             {

@@ -1830,10 +1830,41 @@ namespace TOFMS.BuessinessApp
             File.WriteAllText(dtpath, text);
         }
 
+        /// <summary>
+        /// The peaks above minint that span at least minlen points at half height, at most num of them,
+        /// strongest first, each as m/z, height and resolution m/Δm with Δm the width at half height.
+        /// </summary>
         public List<double[]> CalculateRes(double[] mzvals, double[] intensityVal, double minlen, double minint, int num)
         {
             List<double[]> result = new List<double[]>();
-            return result;
+            for (int i = 1; i < intensityVal.Length - 1; i++)
+            {
+                double height = intensityVal[i];
+                if (height <= minint || height <= intensityVal[i - 1] || height < intensityVal[i + 1])
+                {
+                    continue;
+                }
+                double half = height / 2d;
+                int left = i;
+                while (left > 0 && intensityVal[left] >= half)
+                {
+                    left--;
+                }
+                int right = i;
+                while (right < intensityVal.Length - 1 && intensityVal[right] >= half)
+                {
+                    right++;
+                }
+                if (right - left - 1 < minlen || intensityVal[left] >= half || intensityVal[right] >= half)
+                {
+                    continue;
+                }
+                // The half-height crossings are interpolated between the points on either side.
+                double mzLeft = mzvals[left] + (half - intensityVal[left]) / (intensityVal[left + 1] - intensityVal[left]) * (mzvals[left + 1] - mzvals[left]);
+                double mzRight = mzvals[right - 1] + (intensityVal[right - 1] - half) / (intensityVal[right - 1] - intensityVal[right]) * (mzvals[right] - mzvals[right - 1]);
+                result.Add(new double[] { mzvals[i], height, mzvals[i] / (mzRight - mzLeft) });
+            }
+            return result.OrderByDescending(peak => peak[1]).Take(num).ToList();
         }
 
         public NodeList DataNodeList

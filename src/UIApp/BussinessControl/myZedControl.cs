@@ -529,7 +529,7 @@ namespace TOFMS.UIApp.BussinessControl
         /// 设置坐标轴默认属性
         /// </summary>
         /// <param name="title"></param>
-        public void SetAxisPro(string title, Axis axis, float fontsize)
+        public void SetAxisPro(string title, Axis axis, float fontsize = 15)
         {
             axis.Title.FontSpec.StringAlignment = StringAlignment.Near;
             axis.Title.FontSpec.Family = "宋体";
@@ -556,7 +556,7 @@ namespace TOFMS.UIApp.BussinessControl
         /// <param name="Max"></param>
         /// <param name="Min"></param>
         /// <param name="axis"></param>
-        public void SetAxisScalePro(double Max, double Min, Axis axis, float fontsiez)
+        public void SetAxisScalePro(double Max, double Min, Axis axis, float fontsiez = 15)
         {
             // A Max of zero or below leaves the current maximum as it is, while Min is always set.
             if (Max > 0)
@@ -928,6 +928,158 @@ namespace TOFMS.UIApp.BussinessControl
             catch (Exception ex)
             {
             }
+        }
+
+        /// <summary>
+        /// 右键菜单: carries out the clicked item, by its name.
+        /// </summary>
+        private void tsmi_Click(object sender, EventArgs e)
+        {
+            switch ((sender as ToolStripItem).Name)
+            {
+                case "默认大小":
+                    RestoreScale(GraphPane.XAxis);
+                    RestoreScale(GraphPane.YAxis);
+                    RefreshZedControl();
+                    break;
+                case "导出TXT":
+                    SaveToText();
+                    break;
+                case "导出EXCEL":
+                    SaveToExcel();
+                    break;
+                case "导出走航数据":
+                    SaveZHDatas();
+                    break;
+                case "检出限计算":
+                    if (lform == null || lform.IsDisposed)
+                    {
+                        lform = new LimitForm();
+                    }
+                    lform.Show();
+                    break;
+                case "标注":
+                    panel1.Location = new Point(m_mosueClick_XLocation, m_mosueClick_YLocation);
+                    panel1.Visible = true;
+                    textBox1.Focus();
+                    break;
+                case "擦除标记":
+                    ClearTexts();
+                    break;
+                case "画标注线":
+                    // Zoom stays off until the mouse is released, so the drag draws the arrow.
+                    ZedControl.IsEnableZoom = false;
+                    StartDrawLine = true;
+                    break;
+                case "清除标注线":
+                    GraphPane.CurveList.RemoveAll(curve => curve.Label.Text.Contains("DL"));
+                    ZedControl.Refresh();
+                    break;
+                case "分辨率计算":
+                    GlobalManager manager = GlobalManager.GetInstance();
+                    foreach (double[] peak in manager.CalculateRes(xL, MassDatas, 3, manager.PeakThreshold, 10))
+                    {
+                        AddText(string.Format("{0:F2}\nR={1:F0}", peak[0], peak[2]), peak[0], peak[1], CoordType.AxisXYScale, AlignH.Center, AlignV.Bottom, Color.Blue);
+                    }
+                    RefreshZedControl();
+                    break;
+                case "导出空白":
+                    SaveBlank();
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Back to the "max:min" range kept in the axis' Tag, else to the automatic scale.
+        /// </summary>
+        private void RestoreScale(Axis axis)
+        {
+            string[] range = (axis.Tag as string ?? "").Split(':');
+            if (range.Length == 2)
+            {
+                axis.Scale.Max = double.Parse(range[0]);
+                axis.Scale.Min = double.Parse(range[1]);
+            }
+            else
+            {
+                axis.Scale.MaxAuto = true;
+                axis.Scale.MinAuto = true;
+            }
+        }
+
+        /// <summary>
+        /// The peaks of the spectrum on the chart as "m/z;peak" lines, the blank file's format.
+        /// </summary>
+        private void SaveBlank()
+        {
+            SaveFileDialog saveFileDialog1 = new SaveFileDialog();
+            saveFileDialog1.FileName = "blank.txt";
+            saveFileDialog1.InitialDirectory = Application.StartupPath;
+            saveFileDialog1.Filter = "TXT(*.txt)|*.txt";
+            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+            {
+                float[] spectrum = Array.ConvertAll(MassDatas, value => (float)value);
+                StringBuilder builder = new StringBuilder();
+                foreach (int index in TOFMSArithmetic.SeekPeak(spectrum, TOFMSArithmetic.pointAmount, TOFMSArithmetic.limen))
+                {
+                    builder.AppendFormat("{0};{1}\r\n", xL[index], MassDatas[index]);
+                }
+                File.WriteAllText(saveFileDialog1.FileName, builder.ToString());
+            }
+        }
+
+        private string XText(double x)
+        {
+            return GraphPane.XAxis.Type == AxisType.Date ? new XDate(x).ToString("yyyy-MM-dd HH:mm:ss") : x.ToString();
+        }
+
+        /// <summary>
+        /// dicLines: one column per curve, each row "x,y"; returns the number of rows.
+        /// </summary>
+        private int GetLineDatas()
+        {
+            dicLines = new Dictionary<string, List<string>>();
+            int rows = 0;
+            foreach (CurveItem curve in GraphPane.CurveList)
+            {
+                if (dicLines.ContainsKey(curve.Label.Text))
+                {
+                    continue;
+                }
+                List<string> column = new List<string>();
+                for (int i = 0; i < curve.Points.Count; i++)
+                {
+                    column.Add(string.Format("{0},{1}", XText(curve.Points[i].X), curve.Points[i].Y));
+                }
+                dicLines.Add(curve.Label.Text, column);
+                rows = Math.Max(rows, column.Count);
+            }
+            return rows;
+        }
+
+        /// <summary>
+        /// dicLineArrays: per curve its rows of x and y; returns the number of rows.
+        /// </summary>
+        private int GetLineDataArrys()
+        {
+            dicLineArrays = new Dictionary<string, object[,]>();
+            int rows = 0;
+            foreach (CurveItem curve in GraphPane.CurveList)
+            {
+                if (dicLineArrays.ContainsKey(curve.Label.Text))
+                {
+                    continue;
+                }
+                object[,] column = new object[curve.Points.Count, 2];
+                for (int i = 0; i < curve.Points.Count; i++)
+                {
+                    column[i, 0] = GraphPane.XAxis.Type == AxisType.Date ? (object)XText(curve.Points[i].X) : curve.Points[i].X;
+                    column[i, 1] = curve.Points[i].Y;
+                }
+                dicLineArrays.Add(curve.Label.Text, column);
+                rows = Math.Max(rows, curve.Points.Count);
+            }
+            return rows;
         }
 
         private void zedGraphControl_ZoomEvent(ZedGraphControl sender, ZoomState oldState, ZoomState newState)
