@@ -63,14 +63,14 @@ namespace TOFMS.Tests
                 chart.MenuItemList.AddRange(new[] { "分辨率计算", "导出空白", "标注", "擦除标记", "画标注线", "清除标注线", "检出限计算" });
                 chart.RefreshZedControl();
 
-                Modal.Answer(Modal.SaveAs(folder + "/chart.txt"));
+                Modal.Answer(Modal.File(folder + "/chart.txt"));
                 Menu(chart, "导出TXT");
                 string[] text = File.ReadAllLines(folder + "/chart.txt").Where(l => l.Length > 0).ToArray();
                 Assert.Equal("Mass", text[0].Trim());
                 Assert.Equal(10002, text.Length);
                 Assert.Equal("78,1000", text[2801].Trim());
 
-                Modal.Answer(Modal.SaveAs(folder + "/chart.xls"));
+                Modal.Answer(Modal.File(folder + "/chart.xls"));
                 Menu(chart, "导出EXCEL");
                 using (FileStream stream = File.OpenRead(folder + "/chart.xls"))
                 {
@@ -104,7 +104,7 @@ namespace TOFMS.Tests
                 Menu(chart, "清除标注线");
                 Assert.DoesNotContain(chart.GraphPane.CurveList, c => c.Label.Text.Contains("DL"));
 
-                Modal.Answer(Modal.SaveAs(folder + "/blank.txt"));
+                Modal.Answer(Modal.File(folder + "/blank.txt"));
                 Menu(chart, "导出空白");
                 string[] blank = File.ReadAllLines(folder + "/blank.txt");
                 Assert.Equal(2, blank.Length);

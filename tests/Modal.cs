@@ -39,12 +39,13 @@ namespace TOFMS.Tests
             return form => Find<Button>(form).First(b => b.Text == text).PerformClick();
         }
 
-        public static Action<Form> SaveAs(string path)
+        /// <summary>Types the path into a file dialog and presses Save or Open.</summary>
+        public static Action<Form> File(string path)
         {
             return form =>
             {
                 Find<ComboBox>(form).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                Press("Save")(form);
+                Find<Button>(form).First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
             };
         }
 

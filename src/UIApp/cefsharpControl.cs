@@ -263,13 +263,13 @@ namespace TOFMS.UIApp
         /// <param name="index"></param>
         public void showCurrentValue(string datetime, int index)
         {
-            // Reads the file directly under FileName, not the VOC folder. index must be at least 1
-            // and below the record count; otherwise the exception is logged and nothing is sent.
+            // Reads the unit's tvoc file in the VOC folder. index must be below the record count;
+            // otherwise the exception is logged and nothing is sent.
             try
             {
                 int unit = VarConfig.GetValue("Unit") == "ppb" ? 0 : 1;//0 ppb 1 ug
-                string path = FileName + "_ppb_tvoc.txt";
-                if (unit == 1) path = FileName + "_ug_tvoc.txt";
+                string path = FileName + vocDi + "ppb_tvoc.txt";
+                if (unit == 1) path = FileName + vocDi + "ug_tvoc.txt";
                 if (!System.IO.File.Exists(path)) return;
                 string json = System.IO.File.ReadAllText(path);
                 //去掉换行符  
@@ -293,7 +293,7 @@ namespace TOFMS.UIApp
                 totalValue += double.Parse(list[index].value);
                 // y is inserted unquoted, while the other arguments are quoted strings. The unit
                 // text follows the value in the second argument.
-                string str = string.Format("showCurrentValue('{0}','{1} {4}' ,'{2}',{3})", datetime, totalValue, list[index - 1].x, list[index - 1].y, VarConfig.GetValue("Unit"));
+                string str = string.Format("showCurrentValue('{0}','{1} {4}' ,'{2}',{3})", datetime, totalValue, list[index].x, list[index].y, VarConfig.GetValue("Unit"));
 
                 _browser.GetBrowser().MainFrame.EvaluateScriptAsync(str);
             }
