@@ -43,7 +43,10 @@ case "${1:-}" in
     dotnet build tests/TOFMS.Tests.csproj -v q -nologo
     out=tests/bin/Debug/net48
     set +e
-    timeout 1800 xvfb-run -a mono "$out/xunit.console.exe" "$out/TOFMS.Tests.dll" -noshadow -parallel none | tee test-output.txt
+    # Mono reports X11 errors of controls placed before their window is mapped; they are harmless and left out.
+    timeout 1800 xvfb-run -a mono "$out/xunit.console.exe" "$out/TOFMS.Tests.dll" -noshadow -parallel none \
+      | grep --line-buffered -v -E '^(X11 Error encountered|  Error:|  Request:|  Resource ID:|  Serial:|  Hwnd:|  Control:|  at )' \
+      | tee test-output.txt
     status=${PIPESTATUS[0]}
     set -e
     summary=$(grep -E "Total: [0-9]+" test-output.txt | tail -n 1)
@@ -63,7 +66,7 @@ case "${1:-}" in
     if [ -n "${DISPLAY:-}" ]; then
       mono src/bin/Debug/net48/TOFMS.exe
     else
-      xvfb-run -a mono src/bin/Debug/net48/TOFMS.exe
+      xvfb-run -a -s "-screen 0 1920x1080x24" mono src/bin/Debug/net48/TOFMS.exe
     fi
     ;;
   *)

@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Fpi.Timers;
 using TOFMS.BuessinessApp;
+using TOFMS.UIApp;
 
 namespace TOFMS
 {
@@ -21,9 +22,10 @@ namespace TOFMS
         public MainForm()
         {
             Text = "TOFMS";
-            Width = 1280;
-            Height = 800;
+            StartPosition = FormStartPosition.Manual;
+            Bounds = Screen.PrimaryScreen.WorkingArea;
             ToolStripMenuItem viewMenu = new ToolStripMenuItem("视图");
+            viewMenu.DropDownItems.Add("实时监测", null, (s, e) => OpenView("实时监测", () => new DataStatForm()));
             viewMenu.DropDownItems.Add("定时器", null, (s, e) => tabs.SelectedIndex = 0);
             menu.Items.Add(viewMenu);
 
@@ -58,6 +60,29 @@ namespace TOFMS
             refreshTimer.Tick += (s, e) => RefreshTimers();
             refreshTimer.Start();
             RefreshTimers();
+            Load += (s, e) => OpenView("实时监测", () => new DataStatForm());
+        }
+
+        /// <summary>
+        /// Shows the view's tab, making the view the first time.
+        /// </summary>
+        private void OpenView(string title, Func<Form> create)
+        {
+            TabPage page = tabs.TabPages.Cast<TabPage>().FirstOrDefault(p => p.Text == title);
+            if (page == null)
+            {
+                page = new TabPage(title);
+                tabs.TabPages.Add(page);
+                Form view = create();
+                view.TopLevel = false;
+                view.FormBorderStyle = FormBorderStyle.None;
+                view.Bounds = page.ClientRectangle;
+                view.Dock = DockStyle.Fill;
+                page.Controls.Add(view);
+                tabs.SelectedTab = page;
+                view.Show();
+            }
+            tabs.SelectedTab = page;
         }
 
         private void SelectedTimer(Action<Fpi.Timers.Timer> act)

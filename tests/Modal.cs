@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace TOFMS.Tests
@@ -8,30 +9,47 @@ namespace TOFMS.Tests
     /// <summary>Answers the modal windows (message boxes, file dialogs, forms) a test makes the program open, in order.</summary>
     public static class Modal
     {
+        /// <summary>The captions of the modal windows answered, and the texts of the message boxes among them.</summary>
         public static List<string> Seen = new List<string>();
 
+        /// <summary>
+        /// Answers the next modal windows in order. The rest are watched for by a new timer before each answer
+        /// runs, so a window the answer itself opens is answered too.
+        /// </summary>
         public static void Answer(params Action<Form>[] answers)
         {
-            Queue<Action<Form>> queue = new Queue<Action<Form>>(answers);
-            HashSet<Form> done = new HashSet<Form>();
+            if (answers.Length == 0)
+            {
+                return;
+            }
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                Form form = Application.OpenForms.Cast<Form>().ToArray().LastOrDefault(f => f.Modal && f.Visible && !done.Contains(f));
+                Form form = Application.OpenForms.Cast<Form>().ToArray().LastOrDefault(f => f.Modal && f.Visible && f.Tag as string != "answered");
                 if (form == null)
                 {
                     return;
                 }
-                done.Add(form);
-                Seen.Add(form.Text);
-                Action<Form> answer = queue.Dequeue();
-                if (queue.Count == 0)
-                {
-                    timer.Stop();
-                }
-                answer(form);
+                timer.Stop();
+                timer.Dispose();
+                form.Tag = "answered";
+                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                Seen.Add(text == null ? form.Text : (string)text.GetValue(form));
+                Answer(answers.Skip(1).ToArray());
+                answers[0](form);
             };
             timer.Start();
+        }
+
+        /// <summary>Processes messages until the condition holds or the seconds have passed.</summary>
+        public static void Pump(Func<bool> until, int seconds)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!until() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
         }
 
         public static Action<Form> Press(string text)

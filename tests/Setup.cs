@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using FPI.DataCollector;
 using Fpi.Xml;
 using TOFMS.BuessinessApp;
@@ -30,12 +33,25 @@ namespace TOFMS.Tests
             }
             VarConfig.SetValue("SavePath", NewFolder());
             GlobalManager.autoCorrect = false;
+            GlobalManager.GetInstance().CollectType = "1";
             GlobalManager.GetInstance().twsDic = new Dictionary<string, TWSInfo>();
             GlobalManager.GetInstance().twsDic1 = new Dictionary<string, TWSInfo1>();
             foreach (MeasureNode node in GlobalManager.GetInstance().measurenodeSortList)
             {
                 node.node.SetProperty("statue", "1");
             }
+        }
+
+        /// <summary>The test's thread acts as the program's UI thread: posted work and timers run on it while it pumps.</summary>
+        public static void UiThread()
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        }
+
+        /// <summary>A private field of the program's object.</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
         }
 
         public static string NewFolder()
@@ -62,6 +78,7 @@ namespace TOFMS.Tests
     public class SpectrumSource : IDataCollectorManager
     {
         public Dictionary<double, double> Peaks = new Dictionary<double, double>();
+        public bool Closed;
 
         public List<double> GetChannelData(long recordSize)
         {
@@ -87,6 +104,7 @@ namespace TOFMS.Tests
 
         public void DriverClose()
         {
+            Closed = true;
         }
     }
 }

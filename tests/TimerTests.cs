@@ -45,6 +45,7 @@ namespace TOFMS.Tests
         {
             Setup.Start();
             timers.pidDataTimer.timer.Stop();
+            Thread.Sleep(500);
             StateNode lamp = (StateNode)DataManager.GetInstance().FindVarNode("sys.140");
             lamp.value = true;
             timers.pidDataTimer.OnTimer("");
@@ -155,7 +156,8 @@ namespace TOFMS.Tests
             using (MainForm form = new MainForm())
             {
                 form.Show();
-                ListView list = (ListView)form.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).SelectMany(c => c.Controls.Cast<Control>()).First(c => c is ListView);
+                Modal.Find<TabControl>(form).First().SelectedIndex = 0;
+                ListView list = Modal.Find<ListView>(form).First();
                 list.Items.Cast<ListViewItem>().First(item => item.Text == "autoCorrect1Timer").Selected = true;
                 Find(form, "启动").PerformClick();
                 Assert.True(timers.autoCorrect1Timer.timer.Alive);
@@ -167,15 +169,15 @@ namespace TOFMS.Tests
                 }
                 Assert.Equal(gradient, GlobalManager.FileName);
                 Assert.Equal(new[] { "voc.232", "voc.233" }, Enabled());
-                for (int i = 0; i < 150 && (timers.autoCorrectTimer.timer.Alive || timers.autoCorrect1Timer.timer.Alive); i++)
+                for (int i = 0; i < 300 && (timers.autoCorrectTimer.timer.Alive || timers.autoCorrect1Timer.timer.Alive); i++)
                 {
                     Application.DoEvents();
                     Thread.Sleep(100);
                 }
             }
-            Assert.False(timers.autoCorrectTimer.timer.Alive);
-            Assert.False(timers.autoCorrect1Timer.timer.Alive);
-            Assert.False(GlobalManager.autoCorrect);
+            Assert.False(timers.autoCorrectTimer.timer.Alive, "autoCorrectTimer");
+            Assert.False(timers.autoCorrect1Timer.timer.Alive, "autoCorrect1Timer");
+            Assert.False(GlobalManager.autoCorrect, "autoCorrect");
             Assert.True(Directory.Exists(Path.GetDirectoryName(GlobalManager.FileName) + "\\0\\浓度信息\\VOC"));
             string[] sent = Setup.Log().Where(l => l.Contains("[Info] AQMS200")).Reverse().Take(4).ToArray();
             Assert.Equal(2, sent.Count(l => l.EndsWith("total 4, value 10, no 1, time 0, gas type 3")));

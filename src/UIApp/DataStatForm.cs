@@ -541,6 +541,17 @@ namespace TOFMS.UIApp
             }
         }
 
+        /// <summary>
+        /// 曲线图提示: keeps the index and time of the point under the mouse for a click to hand to the map.
+        /// </summary>
+        private string ZedControl_PointValueEvent(ZedGraphControl sender, GraphPane pane, CurveItem curve, int iPt)
+        {
+            PointPair point = curve[iPt];
+            ICIndex = iPt;
+            datetime = new XDate(point.X).DateTime.ToString("yyyy-MM-dd HH:mm:ss");
+            return string.Format("{0}\n{1}\n{2:F2}\n{3}", curve.Label.Text, datetime, point.Y, point.Tag);
+        }
+
         // 曲线图各点击事件方法
         private void ZedControl_MouseClick(object sender, MouseEventArgs e)
         {
@@ -689,8 +700,9 @@ namespace TOFMS.UIApp
             btnRegulate.Enabled = false;
             btn_autoCorect.Enabled = false;
 
-            // Also stops the timer that the auto-correct path started.
+            // Also stops the timer that the auto-correct path started, and ends auto-correction.
             CustomTimerManager.GetInstance().autoCorrectTimer.timer.Stop();
+            GlobalManager.autoCorrect = false;
         }
 
         /// <summary>
