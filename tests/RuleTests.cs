@@ -85,6 +85,7 @@ namespace TOFMS.Tests
         public void FactorsOfTheSameMassShowEachOther()
         {
             Setup.Start();
+            manager.InitSameMolecularNodeDic();
             Dictionary<string, NodeValue> values = Evaluate(new Dictionary<double, double> { { 78, 2000 }, { 106, 1000 } });
             Assert.Equal("二甲苯(乙苯)", values["二甲苯"].showName);
             Assert.Equal("乙苯(二甲苯)", values["乙苯"].showName);

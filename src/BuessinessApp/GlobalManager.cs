@@ -1918,6 +1918,7 @@ namespace TOFMS.BuessinessApp
                 sameMList = new List<SameM>();
             }
             sameMolecularNodeDic = new Dictionary<string, List<MeasureNode>>();
+            molecularKeyList = new List<string>();
             measurenodeSortList = new List<MeasureNode>();
             List<string> names = new List<string>();
             foreach (ValueNode node in DataNodeList)

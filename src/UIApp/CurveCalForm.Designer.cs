@@ -1,0 +1,170 @@
+namespace TOFMS.UIApp
+{
+    partial class CurveCalForm
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows 窗体设计器生成的代码
+
+        private void InitializeComponent()
+        {
+            this.dgvPoints = new System.Windows.Forms.DataGridView();
+            this.colIndex = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colTime = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colMz = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.panelTop = new System.Windows.Forms.Panel();
+            this.lblA = new System.Windows.Forms.Label();
+            this.txtA = new System.Windows.Forms.TextBox();
+            this.lblB = new System.Windows.Forms.Label();
+            this.txtB = new System.Windows.Forms.TextBox();
+            this.lblC = new System.Windows.Forms.Label();
+            this.txtC = new System.Windows.Forms.TextBox();
+            this.btnFit = new System.Windows.Forms.Button();
+            this.btnSave = new System.Windows.Forms.Button();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvPoints)).BeginInit();
+            this.panelTop.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // dgvPoints
+            // 
+            this.dgvPoints.AllowUserToAddRows = false;
+            this.dgvPoints.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.dgvPoints.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.colIndex,
+            this.colTime,
+            this.colMz});
+            this.dgvPoints.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dgvPoints.Name = "dgvPoints";
+            this.dgvPoints.RowHeadersVisible = false;
+            // 
+            // colIndex
+            // 
+            this.colIndex.HeaderText = "飞行时间索引";
+            this.colIndex.Name = "colIndex";
+            this.colIndex.ReadOnly = true;
+            // 
+            // colTime
+            // 
+            this.colTime.HeaderText = "t";
+            this.colTime.Name = "colTime";
+            this.colTime.ReadOnly = true;
+            // 
+            // colMz
+            // 
+            this.colMz.HeaderText = "m/z";
+            this.colMz.Name = "colMz";
+            this.colMz.ReadOnly = false;
+            // 
+            // panelTop
+            // 
+            this.panelTop.Controls.Add(this.lblA);
+            this.panelTop.Controls.Add(this.txtA);
+            this.panelTop.Controls.Add(this.lblB);
+            this.panelTop.Controls.Add(this.txtB);
+            this.panelTop.Controls.Add(this.lblC);
+            this.panelTop.Controls.Add(this.txtC);
+            this.panelTop.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panelTop.Name = "panelTop";
+            this.panelTop.Size = new System.Drawing.Size(480, 36);
+            // 
+            // lblA
+            // 
+            this.lblA.AutoSize = true;
+            this.lblA.Location = new System.Drawing.Point(8, 12);
+            this.lblA.Name = "lblA";
+            this.lblA.Text = "A";
+            // 
+            // txtA
+            // 
+            this.txtA.Location = new System.Drawing.Point(26, 8);
+            this.txtA.Name = "txtA";
+            this.txtA.Size = new System.Drawing.Size(110, 21);
+            // 
+            // lblB
+            // 
+            this.lblB.AutoSize = true;
+            this.lblB.Location = new System.Drawing.Point(143, 12);
+            this.lblB.Name = "lblB";
+            this.lblB.Text = "B";
+            // 
+            // txtB
+            // 
+            this.txtB.Location = new System.Drawing.Point(161, 8);
+            this.txtB.Name = "txtB";
+            this.txtB.Size = new System.Drawing.Size(110, 21);
+            // 
+            // lblC
+            // 
+            this.lblC.AutoSize = true;
+            this.lblC.Location = new System.Drawing.Point(278, 12);
+            this.lblC.Name = "lblC";
+            this.lblC.Text = "C";
+            // 
+            // txtC
+            // 
+            this.txtC.Location = new System.Drawing.Point(296, 8);
+            this.txtC.Name = "txtC";
+            this.txtC.Size = new System.Drawing.Size(110, 21);
+            // 
+            // btnFit
+            // 
+            this.btnFit.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.btnFit.Name = "btnFit";
+            this.btnFit.Size = new System.Drawing.Size(480, 26);
+            this.btnFit.Text = "拟合";
+            this.btnFit.UseVisualStyleBackColor = true;
+            this.btnFit.Click += new System.EventHandler(this.btnFit_Click);
+            // 
+            // btnSave
+            // 
+            this.btnSave.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.btnSave.Name = "btnSave";
+            this.btnSave.Size = new System.Drawing.Size(480, 26);
+            this.btnSave.Text = "保存";
+            this.btnSave.UseVisualStyleBackColor = true;
+            this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
+            // 
+            // CurveCalForm
+            // 
+            this.ClientSize = new System.Drawing.Size(480, 360);
+            this.Controls.Add(this.dgvPoints);
+            this.Controls.Add(this.panelTop);
+            this.Controls.Add(this.btnFit);
+            this.Controls.Add(this.btnSave);
+            this.Name = "CurveCalForm";
+            this.ShowIcon = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "质量校准";
+            this.TopMost = true;
+            ((System.ComponentModel.ISupportInitialize)(this.dgvPoints)).EndInit();
+            this.panelTop.ResumeLayout(false);
+            this.panelTop.PerformLayout();
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+
+        private System.Windows.Forms.DataGridView dgvPoints;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colIndex;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colTime;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colMz;
+        private System.Windows.Forms.Panel panelTop;
+        private System.Windows.Forms.Label lblA;
+        private System.Windows.Forms.TextBox txtA;
+        private System.Windows.Forms.Label lblB;
+        private System.Windows.Forms.TextBox txtB;
+        private System.Windows.Forms.Label lblC;
+        private System.Windows.Forms.TextBox txtC;
+        private System.Windows.Forms.Button btnFit;
+        private System.Windows.Forms.Button btnSave;
+    }
+}
