@@ -53,7 +53,7 @@ namespace FPI.DataCollector
             {
                 throw new InvalidOperationException("digitizer is closed");
             }
-            int[] peaks = { 4817, 5586, 6066, 6512, 6928 };
+            int[] peaks = { 10992, 12748, 13844, 14860, 15811 };
             List<double> data = new List<double>();
             lock (random)
             {

@@ -66,13 +66,13 @@ namespace TOFMS.Tests
             Assert.Equal(cycles, Lines(dates).Length);
             Assert.True(cycles >= 2);
 
-            Assert.StartsWith("time:2;a:0.0000025;", Lines(run + "\\参数\\parms.txt")[0]);
+            Assert.StartsWith("time:2;a:0.000003;", Lines(run + "\\参数\\parms.txt")[0]);
             walkParameter parameter = JsonHelper.StringToObject<walkParameter>(File.ReadAllText(run + "\\参数\\parms.json"));
-            Assert.Equal(11001, parameter.pointCount);
+            Assert.Equal(19000, parameter.pointCount);
             Assert.Contains(parameter.factorInfoList, f => f.name == "苯" && f.molecular == 78);
 
             Assert.Equal(cycles, Lines(run + "\\峰信息\\peak.txt").Length);
-            Assert.Equal("2000.00;" + (Setup.IndexOf(78) - 999), Lines(run + "\\峰信息\\78.txt")[0]);
+            Assert.Equal("2000.00;" + (Setup.IndexOf(78) - 6000), Lines(run + "\\峰信息\\78.txt")[0]);
             string[] benzene = Lines(run + "\\浓度信息\\VOC\\苯.txt")[0].Split(',');
             Assert.Equal(20d, double.Parse(benzene[0]), 3);
             Assert.Equal(20d * 78.11 / 22.4, double.Parse(benzene[1]), 3);
@@ -82,7 +82,7 @@ namespace TOFMS.Tests
             Assert.Equal("30.00", Lines(run + "\\浓度信息\\VOC\\tvoc.txt")[0].Split(',')[0]);
             Assert.Equal("3000.00", Lines(run + "\\浓度信息\\VOC\\tic.txt")[0].Split(',')[0]);
             Assert.Equal(cycles, Lines(run + "\\浓度信息\\常规因子\\SO2.txt").Length);
-            Assert.Equal(cycles * (12 + 4 * 11001), new FileInfo(run + "\\质谱图\\1.tofms").Length);
+            Assert.Equal(cycles * (12 + 4 * 19000), new FileInfo(run + "\\质谱图\\1.tofms").Length);
             Assert.Equal(rows + cycles, NewCycleRows());
         }
     }

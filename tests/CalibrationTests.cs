@@ -113,10 +113,10 @@ namespace TOFMS.Tests
                 foreach (int index in new[] { 3000, 5000, 7000, 9000 })
                 {
                     form.AddFlyTimeValue(index.ToString());
-                    double t = index + 999;
+                    double t = (index + 6000) / 2.5;
                     points.Rows[points.Rows.Count - 1].Cells[2].Value = (3e-6 * t * t + 0.001 * t + 0.5).ToString("R");
                 }
-                Assert.Equal(3999d, Convert.ToDouble(points.Rows[0].Cells[1].Value));
+                Assert.Equal(3600d, Convert.ToDouble(points.Rows[0].Cells[1].Value));
                 Modal.Click(form, "拟合");
                 Modal.Answer(Modal.Press("OK"));
                 Modal.Click(form, "保存");

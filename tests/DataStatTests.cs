@@ -99,7 +99,7 @@ namespace TOFMS.Tests
                 Assert.True(Cycles() >= 2);
 
                 myZedControl mass = Setup.Field<myZedControl>(form, "massChart");
-                Assert.Equal(11001, mass.GraphPane.CurveList["Mass"].Points.Count);
+                Assert.Equal(19000, mass.GraphPane.CurveList["Mass"].Points.Count);
                 Assert.Contains("78.01", mass.GraphPane.GraphObjList.OfType<TextObj>().Select(t => t.Text));
                 CurveItem benzene = Setup.Field<myZedControl>(form, "densityChart").GraphPane.CurveList["苯"];
                 Assert.Equal(20d, benzene.Points[benzene.NPts - 1].Y, 3);

@@ -44,8 +44,8 @@ namespace TOFMS.Tests
             manager.MassDatasIndexList.Clear();
             manager.GetMassDatasFromFile(run + "\\质谱图\\1.tofms");
             Assert.Equal(3, manager.MassDatasList.Count);
-            Assert.Equal(new[] { 1000, 12000, 11001 }, manager.MassDatasIndexList[2]);
-            Assert.Equal(2000d, manager.MassDatasList[2][Setup.IndexOf(78) - 999]);
+            Assert.Equal(new[] { 6001, 25000, 19000 }, manager.MassDatasIndexList[2]);
+            Assert.Equal(2000d, manager.MassDatasList[2][Setup.IndexOf(78) - 6000]);
 
             Dictionary<string, factorInfoA> factors = manager.measurenodeSortList.ToDictionary(m => m.node.name, m => new factorInfoA
             {

@@ -17,10 +17,10 @@ namespace TOFMS.Tests
         private static Dictionary<string, NodeValue> Evaluate(Dictionary<double, double> peaks)
         {
             manager.x_Deal_List.Clear();
-            manager.x_Deal_List.AddRange(manager.GetEquationResults(999, 10000, true));
+            manager.x_Deal_List.AddRange(manager.GetEquationResults(6000, 25000, true));
             manager.peakIndexes = new int[0];
             Dictionary<string, channelInfoValue> channels = peaks.ToDictionary(p => p.Key.ToString("F2"),
-                p => new channelInfoValue { peakValue = p.Value, peakIndex = Setup.IndexOf(p.Key) - 999 });
+                p => new channelInfoValue { peakValue = p.Value, peakIndex = Setup.IndexOf(p.Key) - 6000 });
             manager.SetSelectedPeakIndex(channels);
             return manager.NodeValueRTList.ToDictionary(v => v.name);
         }
@@ -104,10 +104,10 @@ namespace TOFMS.Tests
             VarConfig.SetValue("SampleLength", "10");
             Assert.Equal(12500L, GlobalManager.RecordSize);
 
-            VarConfig.SetValue("SampleRate", "1");
-            float[] axis = manager.GetEquationResults(999, 10000, true);
-            Assert.Equal(9001, axis.Length);
-            Assert.Equal(78d, axis[Setup.IndexOf(78) - 999], 1);
+            VarConfig.SetValue("SampleRate", "2.5");
+            float[] axis = manager.GetEquationResults(6000, 25000, true);
+            Assert.Equal(19000, axis.Length);
+            Assert.Equal(78d, axis[Setup.IndexOf(78) - 6000], 1);
             channelInfo window = manager.chanelDic["78.00"];
             Assert.True(axis[window.startChanel] >= 77.5 && axis[window.startChanel - 1] < 77.5);
             Assert.True(axis[window.endChanel] < 78.5 && axis[window.endChanel + 1] >= 78.5);

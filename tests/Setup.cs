@@ -25,8 +25,8 @@ namespace TOFMS.Tests
             foreach (KeyValuePair<string, string> setting in new Dictionary<string, string>
             {
                 { "SaveType", "0" }, { "SaveMass", "1" }, { "SaveToDB", "1" }, { "timeNum", "2" }, { "fdjz", "1" },
-                { "Unit", "ppb" }, { "startpoint", "1000" }, { "SampleRate", "1" }, { "SampleLength", "12" }, { "DataManger", "0" },
-                { "mza", "0.0000025" }, { "mzb", "0" }, { "mzc", "0" }, { "threshold", "10" }, { "UseBlank", "false" }
+                { "Unit", "ppb" }, { "startpoint", "6001" }, { "SampleRate", "2.5" }, { "SampleLength", "10" }, { "DataManger", "0" },
+                { "mza", "0.000003" }, { "mzb", "0" }, { "mzc", "0" }, { "threshold", "10" }, { "UseBlank", "false" }
             })
             {
                 VarConfig.SetValue(setting.Key, setting.Value);
@@ -70,7 +70,7 @@ namespace TOFMS.Tests
         /// <summary>The sample index whose m/z is nearest to the mass, under the settings above.</summary>
         public static int IndexOf(double mass)
         {
-            return (int)Math.Round(Math.Sqrt(mass / 0.0000025));
+            return (int)Math.Round(2.5 * Math.Sqrt(mass / 0.000003));
         }
     }
 
