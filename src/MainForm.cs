@@ -26,6 +26,7 @@ namespace TOFMS
             Bounds = Screen.PrimaryScreen.WorkingArea;
             ToolStripMenuItem viewMenu = new ToolStripMenuItem("视图");
             viewMenu.DropDownItems.Add("实时监测", null, (s, e) => OpenView("实时监测", () => new DataStatForm()));
+            viewMenu.DropDownItems.Add("数据处理", null, (s, e) => OpenView("数据处理", () => new TOFMS.UIApp.BussinessControl.DataDealForm()));
             viewMenu.DropDownItems.Add("定时器", null, (s, e) => tabs.SelectedIndex = 0);
             menu.Items.Add(viewMenu);
 

@@ -27,10 +27,11 @@ namespace TOFMS.Tests
         }
 
         /// <summary>Collects the given number of cycles through the collection timer's action, without the timer.</summary>
-        public static string Collect(int cycles)
+        public static string Collect(int cycles, SpectrumSource source = null)
         {
             Setup.Start();
             UseSpectra();
+            manager.dataManger = source ?? manager.dataManger;
             manager.InitCircleDatas(true);
             manager.StopTimer();
             manager.dataList.Clear();

@@ -67,6 +67,17 @@ namespace TOFMS.Tests
             };
         }
 
+        /// <summary>Chooses the folder in a folder dialog and presses OK.</summary>
+        public static Action<Form> Folder(string path)
+        {
+            return form =>
+            {
+                object dialog = form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                typeof(FolderBrowserDialog).GetField("selectedPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dialog, path);
+                Press("OK")(form);
+            };
+        }
+
         public static IEnumerable<T> Find<T>(Control parent) where T : Control
         {
             foreach (Control child in parent.Controls)

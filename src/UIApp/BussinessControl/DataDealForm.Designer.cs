@@ -40,6 +40,7 @@ namespace TOFMS.UIApp.BussinessControl
             this.btnCalibrator = new System.Windows.Forms.Button();
             this.btn_InputDatas = new System.Windows.Forms.Button();
             this.btn_ChoseItems = new System.Windows.Forms.Button();
+            this.btnTempCalibrator = new System.Windows.Forms.Button();
             this.btnDensityCalibrator = new System.Windows.Forms.Button();
             this.panel_Content = new System.Windows.Forms.Panel();
             this.label1 = new System.Windows.Forms.Label();
@@ -117,6 +118,7 @@ namespace TOFMS.UIApp.BussinessControl
             this.panel_Top.Controls.Add(this.btn_InputDatas);
             this.panel_Top.Controls.Add(this.btn_ChoseItems);
             this.panel_Top.Controls.Add(this.btnDensityCalibrator);
+            this.panel_Top.Controls.Add(this.btnTempCalibrator);
             this.panel_Top.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel_Top.Location = new System.Drawing.Point(0, 0);
             this.panel_Top.Name = "panel_Top";
@@ -262,6 +264,16 @@ namespace TOFMS.UIApp.BussinessControl
             this.btnDensityCalibrator.Text = "浓度校准";
             this.btnDensityCalibrator.UseVisualStyleBackColor = true;
             this.btnDensityCalibrator.Click += new System.EventHandler(this.btnDensityCalibrator_Click);
+            // 
+            // btnTempCalibrator
+            // 
+            this.btnTempCalibrator.Font = new System.Drawing.Font("微软雅黑", 11.25F, System.Drawing.FontStyle.Bold);
+            this.btnTempCalibrator.Location = new System.Drawing.Point(871, 5);
+            this.btnTempCalibrator.Name = "btnTempCalibrator";
+            this.btnTempCalibrator.Size = new System.Drawing.Size(93, 30);
+            this.btnTempCalibrator.Text = "温度补偿";
+            this.btnTempCalibrator.UseVisualStyleBackColor = true;
+            this.btnTempCalibrator.Click += new System.EventHandler(this.button2_Click);
             // 
             // panel_Content
             // 
@@ -555,6 +567,7 @@ namespace TOFMS.UIApp.BussinessControl
         private System.Windows.Forms.DataGridView dgvFileList;
         private System.Windows.Forms.Button btn_InputDatas;
         private System.Windows.Forms.Button btn_ChoseItems;
+        private System.Windows.Forms.Button btnTempCalibrator;
         private System.Windows.Forms.Button btnDensityCalibrator;
         private System.Windows.Forms.Button btnCalibrator;
         private System.Windows.Forms.DataGridView dgvList;

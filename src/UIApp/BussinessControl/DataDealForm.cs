@@ -1,12 +1,12 @@
-using Valneno.Data.Config;
-using Valneno.HB.Business.Common;
-using Valneno.Log;
-using Valneno.UI.Common;
-using Valneno.UI.Common.Progress;
-using Valneno.UI.PC.DockForms;
-using Valneno.Users;
-using Valneno.Util.MathUtil;
-using Valneno.Xml;
+using Fpi.Data.Config;
+using Fpi.HB.Business.Common;
+using Fpi.Log;
+using Fpi.UI.Common;
+using Fpi.UI.Common.Progress;
+using Fpi.UI.PC.DockForms;
+using Fpi.Users;
+using Fpi.Util.MathUtil;
+using Fpi.Xml;
 using GCTOFMSDataCollector;
 using Map;
 using System;
@@ -92,7 +92,8 @@ namespace TOFMS.UIApp.BussinessControl
             cbSameM.Checked = VarConfig.GetValue("TFYG") == "true";
 
             //订阅用户登录状态改变事件
-            Valneno.Users.UserManager.GetInstance().UserChangedEvent += FormLogin_UserChangedEvent;
+            Fpi.Users.UserManager.GetInstance().UserChangedEvent += FormLogin_UserChangedEvent;
+            FormLogin_UserChangedEvent(null, Fpi.Users.UserManager.GetInstance().GetCurrentUser());
             // The form fills the height of the working area of the screen it is on.
             Height = Screen.GetWorkingArea(this).Height;
 
@@ -153,7 +154,7 @@ namespace TOFMS.UIApp.BussinessControl
 
             densityChart.Name = "浓度";
 
-            densityChart.GraphPane.YAxis.Title.Text = string.Format("浓度({0})", Valneno.Xml.VarConfig.GetValue("Unit"));
+            densityChart.GraphPane.YAxis.Title.Text = string.Format("浓度({0})", Fpi.Xml.VarConfig.GetValue("Unit"));
             densityChart.SetAxisPro("时间", densityChart.GraphPane.XAxis);
             densityChart.SetAxisPro("浓度", densityChart.GraphPane.YAxis);
             SetChartInfo(densityChart);
@@ -208,7 +209,7 @@ namespace TOFMS.UIApp.BussinessControl
         private void FormLogin_UserChangedEvent(User oldUser, User newUser)
         {
             // The export button is shown only to users whose prop is above 1.
-            btnExport1.Visible = Valneno.Users.UserManager.GetInstance().GetCurrentUser().prop > 1;
+            btnExport1.Visible = Fpi.Users.UserManager.GetInstance().GetCurrentUser().prop > 1;
         }
 
         private void MainForm_SizeChanged(object sender, EventArgs e)
@@ -439,8 +440,26 @@ namespace TOFMS.UIApp.BussinessControl
         }
         private void ReChooseItem(object obj)
         {
-            GlobalManager.GetInstance().GetICDatasFromFileNew(obj.ToString(), Valneno.Xml.VarConfig.GetValue("Unit"), factorDic, reCa,mList);
+            GlobalManager.GetInstance().GetICDatasFromFileNew(obj.ToString(), Fpi.Xml.VarConfig.GetValue("Unit"), factorDic, reCa,mList);
         }
+        /// <summary>
+        /// 谱图提示: keeps the height of the point under the mouse for a click to hand to 浓度校准.
+        /// </summary>
+        private string MassZedControl_PointValueEvent(ZedGraphControl sender, GraphPane pane, CurveItem curve, int iPt)
+        {
+            massValue = (float)curve[iPt].Y;
+            return string.Format("m/z: {0:F4}\n强度: {1:F2}", curve[iPt].X, curve[iPt].Y);
+        }
+
+        /// <summary>
+        /// 曲线图提示: curve, time, value and channel of the point under the mouse.
+        /// </summary>
+        private string ZedControl_PointValueEvent(ZedGraphControl sender, GraphPane pane, CurveItem curve, int iPt)
+        {
+            PointPair point = curve[iPt];
+            return string.Format("{0}\n{1}\n{2:F2}\n{3}", curve.Label.Text, new XDate(point.X).DateTime.ToString("yyyy-MM-dd HH:mm:ss"), point.Y, point.Tag);
+        }
+
         private void MassZedControl_MouseClick(object sender, MouseEventArgs e)
         {
             int index = massChart.NearestIndex;
@@ -745,11 +764,10 @@ namespace TOFMS.UIApp.BussinessControl
 
 
 
-                // sender here is the inner ZedGraphControl. Its parent myZedControl holds
-                // NearestCurve.
+                // sender is the chart itself, a myZedControl, which holds NearestCurve.
                 selectX = ((PointPairBase)
 
-                    (((myZedControl)((Control)((ZedGraphControl)sender).Parent)).NearestCurve[ICIndex]))
+                    (((myZedControl)sender).NearestCurve[ICIndex]))
 
                       .X;
                 ShowExportMass(ICIndex);
@@ -863,8 +881,8 @@ namespace TOFMS.UIApp.BussinessControl
 
 
                     var item = dgvFileList.SelectedRows[0];
-                    densityChart.GraphPane.YAxis.Title.Text = string.Format("浓度({0})", Valneno.Xml.VarConfig.GetValue("Unit"));
-                    dgvList.Columns[2].HeaderText = string.Format("浓度({0})", Valneno.Xml.VarConfig.GetValue("Unit"));
+                    densityChart.GraphPane.YAxis.Title.Text = string.Format("浓度({0})", Fpi.Xml.VarConfig.GetValue("Unit"));
+                    dgvList.Columns[2].HeaderText = string.Format("浓度({0})", Fpi.Xml.VarConfig.GetValue("Unit"));
                     folderName = dgvFileList.SelectedRows[0].Tag.ToString();
                     ICChart.ZHPath = folderName + "\\浓度信息\\VOC\\";
                     densityChart.ZHPath = folderName + "\\浓度信息\\VOC\\";
@@ -964,7 +982,7 @@ namespace TOFMS.UIApp.BussinessControl
 
                     // The values are cleared again so peak.txt is read into empty lists.
                     GlobalManager.GetInstance().ClearValueList();
-                    GlobalManager.GetInstance().GetICDatasFromFileNew(folderName + "\\峰信息\\peak.txt", Valneno.Xml.VarConfig.GetValue("Unit"), factorDic, reCa,mList);
+                    GlobalManager.GetInstance().GetICDatasFromFileNew(folderName + "\\峰信息\\peak.txt", Fpi.Xml.VarConfig.GetValue("Unit"), factorDic, reCa,mList);
 
                     #endregion
 
@@ -1118,7 +1136,7 @@ namespace TOFMS.UIApp.BussinessControl
         {
             // When "fdjz" is "0", NewAuantityCalForm is used. Any other value, including none,
             // opens AuantityCalForm.
-            if (Valneno.Xml.VarConfig.GetValue("fdjz") == "0")
+            if (Fpi.Xml.VarConfig.GetValue("fdjz") == "0")
             {
                 auantityform = new NewAuantityCalForm();
                 auantityform.Show();
