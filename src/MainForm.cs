@@ -27,6 +27,8 @@ namespace TOFMS
             ToolStripMenuItem viewMenu = new ToolStripMenuItem("视图");
             viewMenu.DropDownItems.Add("实时监测", null, (s, e) => OpenView("实时监测", () => new DataStatForm()));
             viewMenu.DropDownItems.Add("数据处理", null, (s, e) => OpenView("数据处理", () => new TOFMS.UIApp.BussinessControl.DataDealForm()));
+            viewMenu.DropDownItems.Add("自动校准", null, (s, e) => OpenView("自动校准", () => new AutoCorrectForm()));
+            viewMenu.DropDownItems.Add("检出限计算", null, (s, e) => OpenView("检出限计算", () => new AutoCorrectForm1()));
             viewMenu.DropDownItems.Add("定时器", null, (s, e) => tabs.SelectedIndex = 0);
             menu.Items.Add(viewMenu);
 

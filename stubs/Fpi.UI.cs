@@ -200,3 +200,19 @@ namespace Fpi.Util.Convert
     {
     }
 }
+
+namespace Fpi.Operation
+{
+    /// <summary>Keeps the namespace the program imports.</summary>
+    internal class NamespaceHolder
+    {
+    }
+}
+
+namespace Lxsoft.Controls
+{
+    /// <summary>Keeps the namespace the program imports.</summary>
+    internal class NamespaceHolder
+    {
+    }
+}

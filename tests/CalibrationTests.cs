@@ -79,8 +79,6 @@ namespace TOFMS.Tests
             }
             Assert.Equal(new[] { "0.80000", "-3.68414", "1.00000" }, new[] { "a", "b", "r" }.Select(p => Property("三甲苯", p)));
             Assert.StartsWith(((float)(100 * Math.Pow(200, 1.25))).ToString() + " 200\r\n", Property("三甲苯", "cstring"));
-            manager.ReturnValueNodeByName("三甲苯").SetProperty("a", "1");
-            manager.ReturnValueNodeByName("三甲苯").SetProperty("b", "-4.60517");
         }
 
         [Fact]
@@ -147,8 +145,6 @@ namespace TOFMS.Tests
             }
             Assert.Equal(new[] { "0.50000", "-0.80472", "1.00000" }, new[] { "a", "b", "r" }.Select(p => Property("二甲苯", p)));
             Assert.Contains("\"b\" value=\"-0.80472\"", File.ReadAllText(ConstConfig.XmlPath + "DataManager.xml"));
-            manager.ReturnValueNodeByName("二甲苯").SetProperty("a", "1");
-            manager.ReturnValueNodeByName("二甲苯").SetProperty("b", "-4.60517");
         }
     }
 }

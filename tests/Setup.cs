@@ -39,6 +39,11 @@ namespace TOFMS.Tests
             foreach (MeasureNode node in GlobalManager.GetInstance().measurenodeSortList)
             {
                 node.node.SetProperty("statue", "1");
+                if (node.molecular > 0)
+                {
+                    node.node.SetProperty("a", "1");
+                    node.node.SetProperty("b", "-4.60517");
+                }
             }
         }
 

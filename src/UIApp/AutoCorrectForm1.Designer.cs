@@ -164,6 +164,7 @@ namespace TOFMS.UIApp
             this.cmbN.Name = "cmbN";
             this.cmbN.Size = new System.Drawing.Size(54, 20);
             this.cmbN.TabIndex = 2;
+            this.cmbN.SelectedIndexChanged += new System.EventHandler(this.cmbN_SelectedIndexChanged);
             // 
             // label1
             // 

@@ -179,6 +179,14 @@ namespace TOFMS.UIApp
             }
         }
 
+        private void cmbN_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (acp != null)
+            {
+                acp.batchNo = cmbN.SelectedIndex + 1;
+            }
+        }
+
         private void cmbChannel_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (acp != null)
