@@ -38,6 +38,7 @@ namespace TOFMS.Tests
                 VarConfig.SetValue("Unit", "ug/m^3");
                 map.RefershValue();
                 map.showCurrentValue("10:00:00", 0);
+                map.hasDevice(2);
                 string[] lines = map.ChromiumWebBrowser.Lines;
                 Assert.Equal(Application.StartupPath + "\\gaoDe.html", lines[0]);
                 Assert.Equal(new[]
@@ -46,8 +47,11 @@ namespace TOFMS.Tests
                     "showCurrentValue('10:00:00','31.5 ppb' ,'30.2',120.2)",
                     "showFileValue('30.00,30.1,120.1,0,0;31.50,30.2,120.2,0,0')",
                     "Translate('30.1','120.1','30.2','120.2','110','1')",
-                    "showCurrentValue('10:00:00','100 ug/m^3' ,'30.1',120.1)"
+                    "showCurrentValue('10:00:00','100 ug/m^3' ,'30.1',120.1)",
+                    "hasDevice(2)"
                 }, lines.Skip(1));
+                map.LoadUrl(voc + "ppb_tvoc.txt");
+                Assert.Equal(new[] { voc + "ppb_tvoc.txt" }, map.ChromiumWebBrowser.Lines);
             }
         }
 
