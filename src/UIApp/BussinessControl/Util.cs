@@ -10,15 +10,7 @@ namespace TOFMS.UIApp.BussinessControl
         /// </summary>
         public static void InitControls(Control control)
         {
-            foreach (Control child in control.Controls)
-            {
-                INodeControl node = child as INodeControl;
-                if (node != null)
-                {
-                    node.InitControl();
-                }
-                InitControls(child);
-            }
+            ForEachNodeControl(control, node => node.InitControl());
         }
 
         /// <summary>
@@ -26,14 +18,19 @@ namespace TOFMS.UIApp.BussinessControl
         /// </summary>
         public static void RefershControls(Control control)
         {
+            ForEachNodeControl(control, node => node.RefershValue());
+        }
+
+        private static void ForEachNodeControl(Control control, Action<INodeControl> action)
+        {
             foreach (Control child in control.Controls)
             {
                 INodeControl node = child as INodeControl;
                 if (node != null)
                 {
-                    node.RefershValue();
+                    action(node);
                 }
-                RefershControls(child);
+                ForEachNodeControl(child, action);
             }
         }
 
