@@ -66,7 +66,8 @@ namespace TOFMS.Tests
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
         }
 
-        /// <summary>A click at the pixel of the curve's point.</summary>
+        /// <summary>A click at the pixel of the curve's point; the point must lie inside the plot, as a point at either
+        /// end of an axis sits on the plot's edge, where the nearest-point search may find nothing.</summary>
         private static void ClickPoint(myZedControl chart, string curve, int index)
         {
             PointPair point = chart.GraphPane.CurveList[curve].Points[index];
@@ -206,11 +207,11 @@ namespace TOFMS.Tests
                 string parms = run + "\\参数\\parms.json";
                 Modal.Answer(Modal.File(parms));
                 Modal.Click(form, "导入参数");
-                ClickPoint(Chart(form, "densityChart"), "苯", 0);
+                ClickPoint(Chart(form, "densityChart"), "苯", 1);
                 Assert.Contains("二甲苯(乙苯)=3.00", List(form));
                 Setup.Field<CheckBox>(form, "cbSameM").Checked = false;
                 Assert.Contains("<property name=\"TFYG\" value=\"false\" />", File.ReadAllText(ConstConfig.XmlPath + "VarConfig.xml"));
-                ClickPoint(Chart(form, "densityChart"), "苯", 0);
+                ClickPoint(Chart(form, "densityChart"), "苯", 1);
                 Assert.Contains("二甲苯=3.00", List(form));
                 Setup.Field<CheckBox>(form, "cbSameM").Checked = true;
             }
@@ -245,7 +246,7 @@ namespace TOFMS.Tests
                 density.ContextMenuStrip.Show(density, new System.Drawing.Point(50, 50));
                 density.ContextMenuStrip.Items.Cast<ToolStripItem>().Last(i => i.Name == "检出限计算").PerformClick();
                 density.ContextMenuStrip.Close();
-                ClickPoint(density, "苯", 2);
+                ClickPoint(density, "苯", 1);
                 Assert.Equal(1000d, density.lform.PeakValue, 3);
                 Assert.True(density.lform.NoiceValue > 0);
                 Assert.Contains(density.lform.NodeValueList, v => v.name == "苯" && v.peakValue == 2000);
