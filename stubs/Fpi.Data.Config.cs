@@ -93,6 +93,7 @@ namespace Fpi.Data.Config
                             node.group = group;
                         }
                     }
+                    GpsWeather.Start(instance);
                 }
                 return instance;
             }
