@@ -15,7 +15,8 @@ namespace TOFMS.Tests
         private static string WriteRun()
         {
             GlobalManager.StartCollectTime = new DateTime(2026, 12, 14, 9, 0, 0);
-            string voc = VarConfig.GetValue("SavePath") + "\\2026年12月14日09时00分00秒_站点1_admin_test\\浓度信息\\VOC\\";
+            GlobalManager.FileName = VarConfig.GetValue("SavePath") + "\\2026年12月14日09时00分00秒_站点1_admin_test";
+            string voc = GlobalManager.FileName + "\\浓度信息\\VOC\\";
             Directory.CreateDirectory(voc);
             File.WriteAllText(voc + "ppb_tvoc.txt", "30.00,30.1,120.1,0,0\r\n31.50,30.2,120.2,0,0\r\n");
             File.WriteAllText(voc + "ug_tvoc.txt", "100.00,30.1,120.1,0,0\r\n110.00,30.2,120.2,0,0\r\n");
@@ -52,6 +53,15 @@ namespace TOFMS.Tests
                 }, lines.Skip(1));
                 map.LoadUrl(voc + "ppb_tvoc.txt");
                 Assert.Equal(new[] { voc + "ppb_tvoc.txt" }, map.ChromiumWebBrowser.Lines);
+
+                // Split by day (SaveType 1), the run goes on in <run>_1, and so does the map.
+                string split = GlobalManager.FileName + "_1\\浓度信息\\VOC\\";
+                VarConfig.SetValue("SaveType", "1");
+                GlobalManager.StartCollectTime = DateTime.Now.AddDays(-1);
+                Directory.CreateDirectory(split);
+                File.WriteAllText(split + "ug_tvoc.txt", "50.00,31.1,121.1,0,0\r\n55.00,31.2,121.2,0,0\r\n");
+                map.RefershValue();
+                Assert.Equal("Translate('31.1','121.1','31.2','121.2','55','1')", map.ChromiumWebBrowser.Lines.Last());
             }
         }
 

@@ -99,9 +99,8 @@ namespace TOFMS.UIApp
         }
 
         /// <summary>
-        /// Base path of the current collection: SavePath\&lt;start
-        /// time&gt;_&lt;TestAddress&gt;_&lt;Operator&gt;_&lt;TestName&gt;. Returns an empty string
-        /// if building it fails.
+        /// Folder of the current cycle: GlobalManager's run folder, with the _N suffix of a day or
+        /// hour split (SaveType 1 or 2). Returns an empty string if reading it fails.
         /// </summary>
         public string FileName
         {
@@ -110,7 +109,7 @@ namespace TOFMS.UIApp
                 string fileName = string.Empty;
                 try
                 {
-                    fileName = string.Format("{0}\\{1}_{2}_{3}_{4}", VarConfig.GetValue("SavePath"), GlobalManager.StartCollectTime.ToString("yyyy年MM月dd日HH时mm分ss秒"), VarConfig.GetValue("TestAddress"), VarConfig.GetValue("Operator"), VarConfig.GetValue("TestName"));
+                    fileName = GlobalManager.FileName;
                 }
                 catch (Exception ex)
                 {
