@@ -228,12 +228,12 @@ namespace TOFMS.Tests
                 Modal.Click(form, "质量校准");
                 Modal.Click(form, "浓度校准");
                 int peak = Setup.IndexOf(78) - 6000;
-                Assert.Equal("m/z: 78.0055\n强度: 2000.00", Tooltip(mass, "强度", peak));
                 ClickPoint(mass, "强度", peak);
                 CurveCalForm massForm = Setup.Field<CurveCalForm>(form, "cform");
                 Assert.Equal(peak, Convert.ToInt32(Modal.Find<DataGridView>(massForm).Single().Rows[0].Cells[0].Value));
                 DensityCurveCalForm densityForm = Setup.Field<DensityCurveCalForm>(form, "dcform");
                 Assert.Equal("2000.000", Modal.Find<DataGridView>(densityForm).Single().Rows[0].Cells[0].Value);
+                Assert.Equal("m/z: 78.0055\n强度: 2000.00", Tooltip(mass, "强度", peak));
 
                 Modal.Click(form, "批量校准");
                 ClickPoint(density, "苯", 1);

@@ -443,7 +443,7 @@ namespace TOFMS.UIApp.BussinessControl
             GlobalManager.GetInstance().GetICDatasFromFileNew(obj.ToString(), Fpi.Xml.VarConfig.GetValue("Unit"), factorDic, reCa,mList);
         }
         /// <summary>
-        /// 谱图提示: keeps the height of the point under the mouse for a click to hand to 浓度校准.
+        /// 谱图提示: m/z and height of the point under the mouse.
         /// </summary>
         private string MassZedControl_PointValueEvent(ZedGraphControl sender, GraphPane pane, CurveItem curve, int iPt)
         {
@@ -474,7 +474,7 @@ namespace TOFMS.UIApp.BussinessControl
             }
             if (dcform != null && !dcform.IsDisposed)
             {
-                dcform.AddPeakValue(massValue.ToString("F3"));
+                dcform.AddPeakValue(massChart.NearestCurve[index].Y.ToString("F3"));
             }
         }
 
