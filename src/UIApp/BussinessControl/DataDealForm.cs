@@ -652,6 +652,9 @@ namespace TOFMS.UIApp.BussinessControl
                 if (index < 0) return;
 
                 ICIndex = index;
+                // Under Mono a click does not focus the chart, and the arrow keys reach the focused control only;
+                // its + and - buttons are no tab stops, so the focus stays with the chart itself.
+                (sender as myZedControl).Focus();
                 // The time of the clicked point becomes selectX, where the marker line is drawn on
                 // both time charts.
                 selectX = ((PointPairBase)(sender as myZedControl).NearestCurve[ICIndex]).X;
@@ -743,12 +746,14 @@ namespace TOFMS.UIApp.BussinessControl
                 //最大的点数
                 int imax = (sender as ZedGraphControl).GraphPane.CurveList[tvocLabel].Points.Count;
 
-                // 39 is the Right arrow key code and 37 is the Left arrow key code.
+                // 39 is the Right arrow key code and 37 is the Left arrow key code. As input keys they stay
+                // with the chart instead of moving the focus on.
+                e.IsInputKey = e.KeyValue == 37 || e.KeyValue == 39;
                 if (e.KeyValue == 39)
                 {  //向右
-                    if (ICIndex >= imax)
+                    if (ICIndex >= imax - 1)
                     {
-                        ICIndex = imax;
+                        ICIndex = imax - 1;
                         return;
                     }
                     ICIndex += 1;

@@ -52,6 +52,7 @@ namespace TOFMS.UIApp.BussinessControl
             this.btnBig.Name = "btnBig";
             this.btnBig.Size = new System.Drawing.Size(22, 20);
             this.btnBig.TabIndex = 0;
+            this.btnBig.TabStop = false;
             this.btnBig.Text = "+";
             this.btnBig.UseVisualStyleBackColor = true;
             this.btnBig.Click += new System.EventHandler(this.btnBig_Click);
@@ -63,6 +64,7 @@ namespace TOFMS.UIApp.BussinessControl
             this.btnSmall.Name = "btnSmall";
             this.btnSmall.Size = new System.Drawing.Size(22, 20);
             this.btnSmall.TabIndex = 0;
+            this.btnSmall.TabStop = false;
             this.btnSmall.Text = "-";
             this.btnSmall.UseVisualStyleBackColor = true;
             this.btnSmall.Click += new System.EventHandler(this.btnSmall_Click);
