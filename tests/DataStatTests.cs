@@ -170,6 +170,7 @@ namespace TOFMS.Tests
             {
                 Start(form, 1);
                 string[] benzene = null;
+                DataGridViewRow typo = null;
                 Modal.Answer(Modal.Press("Yes"), regulate =>
                 {
                     DataGridView grid = Modal.Find<DataGridView>(regulate).Single();
@@ -177,6 +178,9 @@ namespace TOFMS.Tests
                     row.Cells[0].Value = true;
                     row.Cells[3].Value = "25";
                     row.Cells[4].Value = "2";
+                    typo = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "甲苯");
+                    typo.Cells[0].Value = true;
+                    typo.Cells[3].Value = "abc";
                     Modal.Click(regulate, "开始");
                     Timer wait = new Timer { Interval = 100 };
                     wait.Tick += (s, e) =>
@@ -192,6 +196,8 @@ namespace TOFMS.Tests
                 });
                 Modal.Click(form, "浓度调谐");
                 Assert.Equal(new[] { "78.01", "20.00", "0.01", "-5.00" }, benzene);
+                Assert.Null(typo.Cells[6].Value);
+                Assert.Contains(Setup.Log(), l => l.Contains("浓度调谐: 甲苯"));
                 Modal.Click(form, "停止");
             }
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Fpi.Log;
 using TOFMS.BuessinessApp;
 
 namespace TOFMS.UIApp
@@ -38,12 +39,20 @@ namespace TOFMS.UIApp
             {
                 if (Convert.ToBoolean(row.Cells[colSelect.Index].Value))
                 {
-                    _regulateInfoDic[row.Cells[colName.Index].Value.ToString()] = new RegulateInfo
+                    // A row whose numbers do not parse is logged and left out; the other rows are regulated.
+                    try
                     {
-                        molecular = decimal.Parse(row.Cells[colMz.Index].Value.ToString()),
-                        concentration = decimal.Parse(row.Cells[colStandard.Index].Value.ToString()),
-                        dataCount = int.Parse(row.Cells[colCount.Index].Value.ToString())
-                    };
+                        _regulateInfoDic[row.Cells[colName.Index].Value.ToString()] = new RegulateInfo
+                        {
+                            molecular = decimal.Parse(row.Cells[colMz.Index].Value.ToString()),
+                            concentration = decimal.Parse(row.Cells[colStandard.Index].Value.ToString()),
+                            dataCount = int.Parse(row.Cells[colCount.Index].Value.ToString())
+                        };
+                    }
+                    catch (Exception ex)
+                    {
+                        LogUtil.Error("浓度调谐", row.Cells[colName.Index].Value + ": " + ex.Message);
+                    }
                 }
             }
             if (StartRegulateEvent != null)
