@@ -59,7 +59,7 @@ namespace TOFMS.Tests
             using (AutoCorrectForm form = new AutoCorrectForm())
             {
                 form.Show();
-                Modal.Find<ComboBox>(form).Single(c => c.Name == "cmbName").SelectedItem = "TO15";
+                Modal.Find<ComboBox>(form).Single(c => c.Name == "cmbName").SelectedItem = "长三角因子";
                 Assert.Equal(new[] { "0", "200", "160" }, new[] { "gp1", "gp2", "gp3" }.Select(gp => Row(form, gp, "txtGrad").Text));
                 Assert.Equal("0.5", Row(form, "gp14", "txtGrad").Text);
                 Modal.Find<ComboBox>(form).Single(c => c.Name == "cmbChannel").SelectedIndex = 2;
@@ -71,7 +71,7 @@ namespace TOFMS.Tests
                 Modal.Answer(Modal.Press("OK"));
                 Modal.Click(form, "保存");
             }
-            AutoCorrectParams saved = JsonHelper.StringToObject<Dictionary<string, AutoCorrectParams>>(File.ReadAllText(ParamsFile("autoCorrectParams.txt")))["TO15"];
+            AutoCorrectParams saved = JsonHelper.StringToObject<Dictionary<string, AutoCorrectParams>>(File.ReadAllText(ParamsFile("autoCorrectParams.txt")))["长三角因子"];
             Assert.Equal(3, saved.channelNo);
             Assert.True(saved.isUsed);
             Assert.Equal(new[] { "苯", "甲苯" }, saved.nodeNameList);
@@ -79,7 +79,7 @@ namespace TOFMS.Tests
             Assert.Equal(150d, saved.gradsParamList[1].grad);
             Assert.Equal(15d, saved.gradsParamList[1].time);
             Assert.Equal(14, saved.gradsParamList.Count);
-            Assert.Equal(150d, manager.acpDic["TO15"].gradsParamList[1].grad);
+            Assert.Equal(150d, manager.acpDic["长三角因子"].gradsParamList[1].grad);
             File.Delete(ParamsFile("autoCorrectParams.txt"));
         }
 

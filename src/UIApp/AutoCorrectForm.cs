@@ -677,7 +677,7 @@ namespace TOFMS.UIApp
             // 
             this.cmbName.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cmbName.FormattingEnabled = true;
-            this.cmbName.Items.AddRange(new object[] { "BTX", "TO15", "PAMs", "有机胺", "有机硫", "OVOCs", "其他", "长三角" });
+            this.cmbName.Items.AddRange(new object[] { "BTX", "TO15", "PAMs", "有机胺", "有机硫", "OVOCs", "其他", "长三角因子" });
             this.cmbName.Location = new Point(65, 10);
             this.cmbName.Name = "cmbName";
             this.cmbName.Size = new Size(121, 20);
