@@ -829,6 +829,9 @@ namespace TOFMS.UIApp.BussinessControl
         /// </summary>
         private void dgvFileList_SelectionChanged(object sender, EventArgs e)
         {
+            // Disposing the grid clears its selection. A load then would show its modal dialog in the
+            // middle of closing, and that dialog's message loop takes the quit message of the main window.
+            if (Disposing) return;
             string title = "数据加载中……";
             // A row change always reloads from the folder's own parms.json. Only the
             // import-parameters button sets reCa to true.
