@@ -44,7 +44,6 @@ namespace TOFMS.UIApp.BussinessControl
 
         int selectedIndex = -1;
         LimitForm limitForm;
-        float massValue;
 
         List<double> xList = new List<double>();
 
@@ -447,7 +446,6 @@ namespace TOFMS.UIApp.BussinessControl
         /// </summary>
         private string MassZedControl_PointValueEvent(ZedGraphControl sender, GraphPane pane, CurveItem curve, int iPt)
         {
-            massValue = (float)curve[iPt].Y;
             return string.Format("m/z: {0:F4}\n强度: {1:F2}", curve[iPt].X, curve[iPt].Y);
         }
 
