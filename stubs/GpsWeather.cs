@@ -46,7 +46,8 @@ namespace Fpi.Data.Config
             foreach (string pair in lines[line++].Split(';'))
             {
                 string[] parts = pair.Split('=');
-                ValueNode node = ids.Contains(parts[0].Trim()) ? nodes.FindVarNode(parts[0].Trim()) as ValueNode : null;
+                string id = parts[0].Trim();
+                ValueNode node = ids.Contains(id) ? nodes.FindVarNode(id) as ValueNode : null;
                 double value;
                 if (node != null && parts.Length == 2 && double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out value))
                 {
