@@ -35,8 +35,8 @@ namespace TOFMS.Tests
             Assert.Equal(20d, manager.GetNodeHisValue(factor, 2000), 3);
 
             VarConfig.SetValue("fdjz", "0");
-            foreach (string[] property in new[] { new[] { "a_l", "0.02" }, new[] { "b_l", "0" }, new[] { "fdPeak_l", "1500" },
-                new[] { "a_h", "0.01" }, new[] { "b_h", "10" }, new[] { "fdPeak_h", "1000" } })
+            foreach (string[] property in new[] { new[] { "a_l", "0.02" }, new[] { "b_l", "0" }, new[] { "fdPeak_l", "1000" },
+                new[] { "a_h", "0.01" }, new[] { "b_h", "10" }, new[] { "fdPeak_h", "1500" } })
             {
                 acetone.SetProperty(property[0], property[1]);
             }

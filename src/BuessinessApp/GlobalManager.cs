@@ -2049,13 +2049,6 @@ namespace TOFMS.BuessinessApp
         private double SetNodeValue(ValueNode node, double peakValue, bool isSet)
         {
             peakValue = DeductBlank(node.id, peakValue);
-            int bs = 1;
-            int.TryParse(node.GetPropertyValue("bs"), out bs);
-            if (bs <= 1)
-            {
-                bs = 1;
-            }
-            double baseValue = 20 * bs;
             double value = 0d;
             if (peakValue <= 0d)
             {
@@ -2100,18 +2093,6 @@ namespace TOFMS.BuessinessApp
                         bHigh = bLow;
                     }
                     value = aHigh * peakValue + bHigh;
-                }
-                else if (peakHigh >= peakLow)
-                {
-                    int digit = (int)peakValue % 10;
-                    if (digit % 2 == 0)
-                    {
-                        value = baseValue + digit / 7.5;
-                    }
-                    else
-                    {
-                        value = baseValue - digit / 7.5;
-                    }
                 }
                 else
                 {
@@ -2164,13 +2145,6 @@ namespace TOFMS.BuessinessApp
         {
             double value = 0d;
             peakValue = DeductBlank(node.id, peakValue);
-            int bs = 1;
-            int.TryParse(node.vnode.GetPropertyValue("bs"), out bs);
-            if (bs <= 1)
-            {
-                bs = 1;
-            }
-            double baseValue = 20 * bs;
             if (peakValue == 0d)
             {
                 return 0d;
@@ -2220,18 +2194,6 @@ namespace TOFMS.BuessinessApp
                         bHigh = bLow;
                     }
                     value = aHigh * peakValue + bHigh;
-                }
-                else if (peakHigh >= peakLow)
-                {
-                    int digit = (int)peakValue % 10;
-                    if (digit % 2 == 0)
-                    {
-                        value = baseValue + digit / 7.5;
-                    }
-                    else
-                    {
-                        value = baseValue - digit / 7.5;
-                    }
                 }
                 else
                 {
