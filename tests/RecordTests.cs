@@ -34,6 +34,8 @@ namespace TOFMS.Tests
             Assert.Equal(run + "_24", GlobalManager.FileName);
             Assert.Equal(0, GlobalManager.CollectIndex);
             Assert.True(File.Exists(run + "_24\\参数\\parms.txt"));
+            GlobalManager.StartCollectTime = DateTime.Now.Date.AddMinutes(-10);
+            Assert.Equal(run + "_" + (DateTime.Now.Hour + 1), GlobalManager.FileName);
         }
 
         [Fact]

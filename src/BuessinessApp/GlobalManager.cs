@@ -498,10 +498,10 @@ namespace TOFMS.BuessinessApp
                     }
                     if (saveType == "2")
                     {
-                        TimeSpan span = DateTime.Now - StartCollectTime;
-                        // The hour count uses whole days plus the difference in clock hours, so it
+                        TimeSpan span = DateTime.Now.Date - StartCollectTime.Date;
+                        // The hour count uses calendar days plus the difference in clock hours, so it
                         // steps on each clock hour and not each 60 minutes after the start. For
-                        // example, a start at 09:50 gives 1 at 10:00.
+                        // example, a start at 09:50 gives 1 at 10:00, and one at 23:50 gives 1 at 00:10.
                         int hours = span.Days * 24 + (DateTime.Now.Hour - StartCollectTime.Hour);
                         if (hours > 0)
                         {
