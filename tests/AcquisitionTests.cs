@@ -54,6 +54,9 @@ namespace TOFMS.Tests
             Setup.Start();
             UseSpectra();
             long rows = NewCycleRows();
+            ValueNode acetone = manager.ReturnValueNodeByName("丙酮");
+            string molwt = acetone.molwt;
+            acetone.molwt = "";
             manager.InitCircleDatas(true);
             string run = GlobalManager.FileName;
             string dates = run + "\\浓度信息\\VOC\\datetime.txt";
@@ -62,6 +65,7 @@ namespace TOFMS.Tests
                 Thread.Sleep(100);
             }
             manager.StopTimer();
+            acetone.molwt = molwt;
             int cycles = Lines(dates).Length;
             Thread.Sleep(2500);
             Assert.Equal(cycles, Lines(dates).Length);
@@ -85,6 +89,8 @@ namespace TOFMS.Tests
             Assert.Equal(cycles, Lines(run + "\\浓度信息\\常规因子\\SO2.txt").Length);
             Assert.Equal(cycles * (12 + 4 * 19000), new FileInfo(run + "\\质谱图\\1.tofms").Length);
             Assert.Equal(rows + cycles, NewCycleRows());
+            string content = DbAccess.ExecuteQuery("select content from fpi_new_cycle order by id desc limit 1").Rows[0][0].ToString();
+            Assert.Contains(acetone.id + " 0.000 0.000", content.Split(';'));
         }
     }
 }

@@ -127,9 +127,10 @@ EscapeSql(node.id), EscapeSql(node.GetPropertyValue("gbId")), EscapeSql(node.nam
                         else
                         {
                             double value = node.GetValue();
-                            // double.Parse throws on an empty or bad molwt, and the catch then
-                            // drops that node from the content.
-                            double biaoGanValue = double.Parse(node.molwt) * value / 22.4;
+                            // An empty or bad molwt counts as 0, as in fpi_cycle.
+                            double molwt = 0;
+                            double.TryParse(node.molwt, out molwt);
+                            double biaoGanValue = molwt * value / 22.4;
                             if (double.IsNaN(value)) value = 0;
                             // For example, node id "X" with value 10 and molwt 78 adds "X 10.000
                             // 34.821;".
