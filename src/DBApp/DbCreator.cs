@@ -32,6 +32,11 @@ namespace TOFMS.DBApp
             // result is the set of existing column names.
             string strSql = "show COLUMNS from fpi_1";
             string[] columns = GetDbInfos(strSql);
+            // No reader, e.g. fpi_1 missing: there are no columns to extend.
+            if (columns == null)
+            {
+                return;
+            }
             List<string> dbList = new List<string>(columns); ;
             List<string> configElements = new List<string>();
             // Only Float variables get storage columns, named "f" plus the node id, with a
