@@ -27,11 +27,11 @@ namespace TOFMS.BuessinessApp
                 operationDatas.WGasType = (byte)10;
                 try
                 {
-                    // Device errors are swallowed here, so a failed send is not logged.
                     FPI_AQMS200CommandSyncDealer.GetInstance().Cmd_SYNC_W_ReadMeasureDatas("FPI_AQMS200", operationDatas);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    LogUtil.Error("Auto200CorrectTimer", ex.Message);
                 }
             }
             catch (Exception ex)

@@ -49,7 +49,8 @@ namespace TOFMS.BuessinessApp
                         if (!gradItem.isCorrectStatue)
                         {
                             isNext = true;
-                            // Marked before sending, so a failed send is not retried.
+                            // Marked before sending; a failed send is logged and clears the mark,
+                            // so the next tick sends it again.
                             gradItem.isCorrectStatue = true;
                             ValueNode sValue;
 
@@ -92,8 +93,11 @@ namespace TOFMS.BuessinessApp
                             {
                                 FPI_AQMS200CommandSyncDealer.GetInstance().Cmd_SYNC_W_ReadMeasureDatas("FPI_AQMS200", operationDatas);
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
+                                LogUtil.Error("AutoCorrect1Timer", ex.Message);
+                                gradItem.isCorrectStatue = false;
+                                return;
                             }
                             GlobalManager.processMessage = string.Format("{0}：{1}ppb", item.Value.name, gradItem.grad);
 
