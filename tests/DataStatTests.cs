@@ -95,6 +95,11 @@ namespace TOFMS.Tests
             using (DataStatForm form = Open("多路轮询"))
             {
                 OperationManager.GetInstance().Cancel("CBLY", "self");
+                manager.dataManger = new SpectrumSource { Broken = true };
+                Modal.Answer(dialog => Modal.Click(dialog, "确定"), Modal.Press("Yes"), Modal.Press("OK"));
+                Modal.Click(form, "开始");
+                Modal.Pump(() => Modal.Find<Button>(form).Single(b => b.Text == "开始").Enabled, 10);
+                Assert.False(Modal.Find<Button>(form).Single(b => b.Text == "停止").Enabled);
                 SpectrumSource source = Start(form, 2);
                 Assert.True(Cycles() >= 2);
 
@@ -224,6 +229,15 @@ namespace TOFMS.Tests
                 Assert.Equal(step.ToString("F2") + " 千米", Setup.Field<LxControl.LxLedControl>(form, "ledDistance").Text);
                 Assert.NotEqual("00", Setup.Field<LxControl.LxLedControl>(form, "ledS").Text);
                 Assert.Contains(MapScripts(form), l => l == "SetCarCenter('30.01','120')");
+
+                // A tick without a fix adds nothing; the next step is measured from the last fix.
+                latitude.SetValue(0);
+                longitude.SetValue(0);
+                Modal.Pump(() => false, 6);
+                latitude.SetValue(30.02);
+                longitude.SetValue(120);
+                Modal.Pump(() => File.ReadAllLines(distance).Last().EndsWith(",30.0200,120.0000"), 8);
+                Assert.EndsWith(string.Format("{0:F4},30.0100,120.0000,30.0200,120.0000", Util.GetDistance(120, 30.01, 120, 30.02)), File.ReadAllLines(distance).Last());
                 Modal.Click(form, "停止");
                 latitude.SetValue(0);
                 longitude.SetValue(0);

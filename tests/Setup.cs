@@ -84,6 +84,7 @@ namespace TOFMS.Tests
     {
         public Dictionary<double, double> Peaks = new Dictionary<double, double>();
         public bool Closed;
+        public bool Broken;
 
         public List<double> GetChannelData(long recordSize)
         {
@@ -101,6 +102,10 @@ namespace TOFMS.Tests
 
         public void InitManger()
         {
+            if (Broken)
+            {
+                throw new InvalidOperationException("no digitizer");
+            }
         }
 
         public void SetManger()

@@ -637,6 +637,14 @@ namespace TOFMS.UIApp
 
         private void keysightWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A digitizer that fails to start leaves the run unstarted: 开始 is offered again.
+            if (e.Error != null)
+            {
+                LogUtil.Error("采集卡初始化", e.Error.Message);
+                GlobalManager.WarnMessage(e.Error);
+                btnStart.Enabled = true;
+                return;
+            }
             try
             {
                 // 初始化距离
@@ -1051,7 +1059,7 @@ namespace TOFMS.UIApp
                 {
                     totalDistance = 0;
                 }
-                else
+                else if (lat > 0 && lng > 0)
                 {
                     try
                     {
@@ -1071,10 +1079,13 @@ namespace TOFMS.UIApp
                     {
                     }
                 }
-                // The fix is stored even when it is not positive, so the next step is measured
-                // from it.
-                lastLat = lat;
-                lastLng = lng;
+                // Only a positive fix is stored, so a tick without a fix adds no distance and the
+                // next step is measured from the last fix.
+                if (lat > 0 && lng > 0)
+                {
+                    lastLat = lat;
+                    lastLng = lng;
+                }
             }
 
             if (!GlobalManager.GetInstance().stopFlage)
