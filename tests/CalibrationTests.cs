@@ -55,6 +55,9 @@ namespace TOFMS.Tests
                 Read(high, "甲苯", y => 10 * y + 5, list => form.NodeValueList = list);
                 CurveCalBox1 low20 = Modal.Find<CurveCalBox1>(form).Single(c => c.Name == "curveCalBox120");
                 Assert.Equal(205f, low20.XList["甲苯"]);
+                CurveCalBox1 unread = Modal.Find<CurveCalBox1>(high).Single(c => c.Name == "curveCalBox13");
+                unread.Y = 200;
+                unread.XList.Clear();
                 Modal.Answer(Modal.Press("Yes"), Modal.Press("OK"));
                 Modal.Click(high, "校准");
             }

@@ -25,6 +25,7 @@ namespace TOFMS.UIApp
             // Both calibration buttons use this handler. The parent group box decides the range,
             // and its name ending in "_l" selects the low-range properties.
             Control f = (sender as Control).Parent;
+            string failed = string.Empty;
             foreach (string nodeName in nodeList)
             {
 				List<double> xList = new List<double>();
@@ -51,9 +52,9 @@ namespace TOFMS.UIApp
                         else
                         {
                             // Removing this box's Y keeps yList aligned with xList, so only boxes
-                            // holding a reading for this substance enter the fit. Remove drops the
-                            // first entry equal to that value.
-                            yList.Remove(ccb.Y);
+                            // holding a reading for this substance enter the fit. The boxes before
+                            // it that stay hold the first xList.Count entries, so its Y is the next.
+                            yList.RemoveAt(xList.Count);
                         }
                     }
 
@@ -69,8 +70,8 @@ namespace TOFMS.UIApp
 					double peaklimit = 20 * unit; //质量浓度转换为设计浓度
                     if (yList.Count == xList.Count && xList.Count > 0)
                     {
-                        // A failure for one substance skips the rest of its storage, and the loop
-                        // continues with the next one.
+                        // A failure for one substance skips the rest of its storage, is logged and
+                        // named in the closing message, and the loop continues with the next one.
                         try
                         {
                             List<double> fitX = new List<double>();
@@ -127,14 +128,19 @@ namespace TOFMS.UIApp
                             File.WriteAllText(address + s, f1);
                             node.SetProperty("cstring" + postfix, f1);
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
-
+                            LogUtil.Error("批量校准", nodeName + ": " + ex.Message);
+                            failed += nodeName + " ";
                         }
                     }
                 }
             }
-            if (f.Name.EndsWith("_l"))
+            if (failed != string.Empty)
+            {
+                GlobalManager.InfoMessage("以下物质校准失败：" + failed);
+            }
+            else if (f.Name.EndsWith("_l"))
             {
                 GlobalManager.InfoMessage("所选物质低浓度校准完成");
             }
