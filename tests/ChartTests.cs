@@ -151,6 +151,14 @@ namespace TOFMS.Tests
             {
                 form.Show();
                 form.NodeValueList = new List<NodeValue> { new NodeValue { name = "苯", peakValue = 600 }, new NodeValue { name = "甲苯", peakValue = 300 } };
+                Modal.Answer(Modal.Press("OK"));
+                Modal.Click(form, "保存");
+                form.DialogResult = DialogResult.None;
+                // The first row is taken before the factors are chosen, so it holds no factor peaks.
+                List<LimitControl> rows = Modal.Find<LimitControl>(form).ToList();
+                form.PeakValue = 600;
+                form.NoiceValue = 1;
+                Modal.Click(rows[0], "选择");
                 Modal.Answer(selector =>
                 {
                     CheckedListBox list = Modal.Find<CheckedListBox>(selector).Single();
@@ -159,8 +167,8 @@ namespace TOFMS.Tests
                     Modal.Click(selector, "确定");
                 });
                 Modal.Click(form, "因子选择");
-                int noise = 1;
-                foreach (LimitControl row in Modal.Find<LimitControl>(form))
+                int noise = 2;
+                foreach (LimitControl row in rows.Skip(1))
                 {
                     form.PeakValue = 600;
                     form.NoiceValue = noise++;

@@ -19,7 +19,7 @@ namespace TOFMS.UIApp
         public double NoiceValue;
         public Dictionary<string, double> PeakValueDic;
         public List<NodeValue> NodeValueList;
-        private Dictionary<string, double> avgPeakValueDic;//平均信号峰面积
+        private Dictionary<string, double> avgPeakValueDic = new Dictionary<string, double>();//平均信号峰面积
         /// <summary>
         /// Shared by all seven LimitControl rows. Each selection pushes the form's PeakValue and
         /// NoiceValue into the row, plus a per-code peak dictionary taken from NodeValueList and
@@ -78,6 +78,7 @@ namespace TOFMS.UIApp
             avgNoice =0;
             int index = 0;//计数器
             List<string> peakkeyList = new List<string>();//存储峰面积codeList
+            Dictionary<string, int> peakCountDic = new Dictionary<string, int>();//各code的行数
             foreach (var item in this.Controls)
             {
                 LimitControl control = item as LimitControl;
@@ -90,6 +91,7 @@ namespace TOFMS.UIApp
                     if (avgPeakValueDic.ContainsKey(pc.Key))
                     {
                         avgPeakValueDic[pc.Key]+= pc.Value;
+                        peakCountDic[pc.Key]++;
                     }
                     else
                     {
@@ -97,6 +99,7 @@ namespace TOFMS.UIApp
                         // below.
                         peakkeyList.Add(pc.Key);
                         avgPeakValueDic.Add(pc.Key,pc.Value);
+                        peakCountDic.Add(pc.Key, 1);
                     }
                 }
             }
@@ -112,9 +115,9 @@ namespace TOFMS.UIApp
             numericUpDown1.Value = (decimal)limit;
             foreach (var item in peakkeyList)
             {
-                // Divides by the number of rows, including rows that lack this code. For example,
-                // a sum of 100 over 4 rows gives 25.
-                avgPeakValueDic[item] = avgPeakValueDic[item] / index;
+                // Divides by the number of rows that hold this code. For example, a sum of 100 over
+                // 4 such rows gives 25.
+                avgPeakValueDic[item] = avgPeakValueDic[item] / peakCountDic[item];
             }
             MessageBox.Show("检出限计算完成");
         }
