@@ -214,22 +214,27 @@ namespace TOFMS.Tests
             {
                 { 78, (grad, cycle) => 100 * (grad + noise[cycle]) }
             }, 8);
-            string[][] rows = null;
-            using (AutoCorrectForm1 form = new AutoCorrectForm1())
+            Func<string, string[][]> calculate = folder =>
             {
-                form.Show();
-                Modal.Answer(chooser =>
+                string[][] found = null;
+                using (AutoCorrectForm1 form = new AutoCorrectForm1())
                 {
-                    Modal.Find<TextBox>(chooser).Single().Text = Path.GetDirectoryName(run);
-                    Modal.Click(chooser, "确定");
-                }, result =>
-                {
-                    rows = Modal.Find<DataGridView>(result).Single().Rows.Cast<DataGridViewRow>()
-                        .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray()).ToArray();
-                    Modal.Click(result, "确定");
-                });
-                Modal.Click(form, "检出限计算");
-            }
+                    form.Show();
+                    Modal.Answer(chooser =>
+                    {
+                        Modal.Find<TextBox>(chooser).Single().Text = folder;
+                        Modal.Click(chooser, "确定");
+                    }, result =>
+                    {
+                        found = Modal.Find<DataGridView>(result).Single().Rows.Cast<DataGridViewRow>()
+                            .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray()).ToArray();
+                        Modal.Click(result, "确定");
+                    });
+                    Modal.Click(form, "检出限计算");
+                }
+                return found;
+            };
+            string[][] rows = calculate(Path.GetDirectoryName(run));
             string[] eight = rows.Single(r => r[0] == "苯" && r[1] == "8");
             double[] newest = Enumerable.Range(1, 7).Reverse().Select(cycle => 8 + noise[cycle]).ToArray();
             double mean = newest.Average();
@@ -239,6 +244,14 @@ namespace TOFMS.Tests
             Assert.Equal((deviation * 3.143).ToString("F4"), eight[5]);
             Assert.Equal((mean / (deviation * 3.143)).ToString("F2"), eight[6]);
             Assert.Contains(rows, r => r[0] == "苯" && r[1] == "4");
+
+            // The group folder chosen itself: a folder that is no concentration is passed over, and a file with
+            // fewer readings than n averages the readings it has.
+            Directory.CreateDirectory(run + "\\BTX\\备注");
+            Directory.CreateDirectory(run + "\\BTX\\2\\浓度信息\\VOC");
+            File.WriteAllText(run + "\\BTX\\2\\浓度信息\\VOC\\苯.txt", "2.2,0\r\n1.8,0\r\n2.0,0\r\n");
+            rows = calculate(run + "\\BTX");
+            Assert.Equal((2 / (0.2 * 3.143)).ToString("F2"), rows.Single(r => r[0] == "苯" && r[1] == "2")[6]);
             File.Delete(ParamsFile("autoCorrectParams1.txt"));
         }
     }

@@ -284,10 +284,10 @@ namespace TOFMS.UIApp
             }
             foreach (var info  in dirinfoList)
             {
-                // Each folder name is parsed as the concentration. A name that is not a number
-                // throws out of this method. Values of zero or below are skipped.
-                double fst = double.Parse(info.Name);
-                if(fst <= 0)
+                // Each folder name is parsed as the concentration. A name that is not a number,
+                // and values of zero or below, are skipped.
+                double fst;
+                if(!double.TryParse(info.Name, out fst) || fst <= 0)
                     continue;
                 foreach (var kv in dlDic)
                 {
@@ -317,7 +317,7 @@ namespace TOFMS.UIApp
                                 break;
                             }
                         }
-                        aver /= dl.tn.n;
+                        aver /= dl.values.Count;
                         double reVal = Fpi.Util.MathUtil.MathTool.Warp(dl.values.ToArray());
                         // MDL is the result of Warp on the values multiplied by the t value. For
                         // example, Warp 0.1 with n=7 gives 0.1 × 3.143 = 0.3143.
