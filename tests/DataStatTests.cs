@@ -75,11 +75,15 @@ namespace TOFMS.Tests
                     {
                         Text<TextBox>(form, name).Text = "";
                     }
+                    string path = Text<TextBox>(form, "txtSavePath").Text;
+                    Text<TextBox>(form, "txtSavePath").Text = "";
                     Modal.Click(form, "确定");
-                }, Modal.Press("No"), Modal.Press("OK"));
+                    Text<TextBox>(form, "txtSavePath").Text = path;
+                    Modal.Click(form, "确定");
+                }, Modal.Press("No"), Modal.Press("OK"), Modal.Press("OK"));
                 Assert.Equal(DialogResult.OK, dialog.ShowDialog());
             }
-            Assert.Equal(new[] { "保存路径", "是否保存任务信息?", "非法的文件保存路径，请重新选择或输入！" }, Modal.Seen);
+            Assert.Equal(new[] { "保存路径", "是否保存任务信息?", "非法的文件保存路径，请重新选择或输入！", "非法的文件保存路径，请重新选择或输入！" }, Modal.Seen);
             Assert.Equal("", VarConfig.GetValue("TestName"));
             Assert.Contains("<property name=\"TestAddress\" value=\"\" />", File.ReadAllText(ConstConfig.XmlPath + "VarConfig.xml"));
             VarConfig.SetValue("TestName", "test");

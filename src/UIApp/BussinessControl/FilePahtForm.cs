@@ -77,13 +77,23 @@ namespace TOFMS.UIApp.BussinessControl
                 }
             }
 
+            // The save path must be a folder that exists or can be made; nothing is set until it is.
+            try
+            {
+                if (!Directory.Exists(txtSavePath.Text)) Directory.CreateDirectory(txtSavePath.Text);
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("非法的文件保存路径，请重新选择或输入！");
+                return;
+            }
+
             VarConfig.SetValue("SavePath", txtSavePath.Text.Replace("\r\n", ""));
             VarConfig.SetValue("TestName", txtTestName.Text.Replace("\r\n", ""));
             VarConfig.SetValue("TestAddress", txtTestAddress.Text.Replace("\r\n", ""));
             VarConfig.SetValue("Operator", txtOperator.Text.Replace("\r\n", ""));
 
             TOFMS.BuessinessApp.GlobalManager.SavePath = txtSavePath.Text.Replace("\r\n", "");
-            if (!Directory.Exists(txtSavePath.Text)) Directory.CreateDirectory(txtSavePath.Text);
             // Stored as the index text, "0" or "1", so reordering the combo items changes its
             // meaning.
             TOFMS.BuessinessApp.GlobalManager.GetInstance().CollectType = cmbCollectType.SelectedIndex.ToString();
@@ -93,22 +103,25 @@ namespace TOFMS.UIApp.BussinessControl
             }
             catch (Exception ex)
             {
-                // A failed save is only logged; the dialog still closes with OK.
+                // A failed save is logged and shown; the run still starts with the settings above.
                 LogUtil.Error("VarConfigSave", ex.StackTrace);
-
+                LogUtil.Error("VarConfigSave", ex.Message);
+                MessageBox.Show("任务信息保存失败：" + ex.Message);
             }
             DialogResult = DialogResult.OK;
         }
 
         private void btnPathSet_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog fd = new FolderBrowserDialog();
-            fd.ShowNewFolderButton = true;
-            fd.SelectedPath = VarConfig.GetValue("SavePath");
-
-            if (fd.ShowDialog() == DialogResult.OK)
+            using (FolderBrowserDialog fd = new FolderBrowserDialog())
             {
-                txtSavePath.Text = fd.SelectedPath;
+                fd.ShowNewFolderButton = true;
+                fd.SelectedPath = VarConfig.GetValue("SavePath");
+
+                if (fd.ShowDialog() == DialogResult.OK)
+                {
+                    txtSavePath.Text = fd.SelectedPath;
+                }
             }
         }
 
