@@ -249,7 +249,7 @@ namespace TOFMS.Tests
                 ClickPoint(density, "苯", 1);
                 Assert.Equal(1000d, density.lform.PeakValue, 3);
                 Assert.True(density.lform.NoiceValue > 0);
-                Assert.Contains(density.lform.NodeValueList, v => v.name == "苯" && v.peakValue == 2000);
+                Assert.Single(density.lform.NodeValueList, v => v.name == "苯" && v.peakValue == 2000);
                 foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Owner == null && f != form && f.Visible).ToList())
                 {
                     if (open is MapDemoForm || open is CurveCalForm || open is DensityCurveCalForm || open is AuantityCalForm || open is TempAuantityCalForm || open is LimitForm)

@@ -671,6 +671,7 @@ namespace TOFMS.UIApp.BussinessControl
                 }
                 if (auantityform1 != null)
                 {
+                    nlist = new List<NodeValue>();
                     foreach (var item in GlobalManager.GetInstance().NodeValueListDic)
                     {
                         nlist.Add(item.Value[ICIndex]);
@@ -683,6 +684,7 @@ namespace TOFMS.UIApp.BussinessControl
                 {
                     #region 生成基线数据
 
+                    nlist = new List<NodeValue>();
                     foreach (var item in GlobalManager.GetInstance().NodeValueListDic)
                     {
                         nlist.Add(item.Value[ICIndex]);
@@ -1101,9 +1103,9 @@ namespace TOFMS.UIApp.BussinessControl
                     if (item.Value.statue == "1" && item.Key != "TVOC")
                     {
                         content += item.Key.PadRight(20);
-                        // The row count is taken from the last exported factor. Shorter factors
+                        // The row count is taken from the longest exported factor. Shorter factors
                         // are padded with blanks in the loop below.
-                        colcount = GlobalManager.GetInstance().NodeValueListDic[item.Key].Count;
+                        colcount = Math.Max(colcount, GlobalManager.GetInstance().NodeValueListDic[item.Key].Count);
                         colnames.Add(item.Key);
                     }
                 }
