@@ -23,7 +23,7 @@ namespace TOFMS.UIApp.BussinessControl
         }
 
         /// <summary>
-        /// Each read creates a new Graphics object for this control.
+        /// Each read creates a new Graphics object for this control, which the reader disposes.
         /// </summary>
         public Graphics Graphics
         {
@@ -159,7 +159,10 @@ namespace TOFMS.UIApp.BussinessControl
             {
                 // Both searches write NearestIndex, so only the point search's index remains.
                 // Callers read NearestCurve and NearestIndex after a mouse move or click.
-                GraphPane.FindNearestObject(new PointF(e.X, e.Y), Graphics, out nearestObject, out NearestIndex);
+                using (Graphics graphics = Graphics)
+                {
+                    GraphPane.FindNearestObject(new PointF(e.X, e.Y), graphics, out nearestObject, out NearestIndex);
+                }
                 GraphPane.FindNearestPoint(new PointF(e.X, e.Y), out NearestCurve, out NearestIndex);
                 if (mouseDown && StartDrawLine)
                 {
@@ -593,10 +596,10 @@ namespace TOFMS.UIApp.BussinessControl
 
         public void ShowPointAndLine(double[] xList, double[] yList, double a, double b, string label, string label1)
         {
-            LineItem lineitem = GraphPane.CurveList[lineLabel] as LineItem;
+            LineItem lineitem = GraphPane.CurveList[label] as LineItem;
             if (lineitem == null)
             {
-                lineitem = GraphPane.AddCurve(lineLabel, new PointPairList(), Color.Black,
+                lineitem = GraphPane.AddCurve(label, new PointPairList(), Color.Black,
                                               SymbolType.Circle);//SymbolType.Circle 圆圈
                 lineitem.Line.Width = 1;
             }
@@ -922,7 +925,10 @@ namespace TOFMS.UIApp.BussinessControl
             try
             {
                 object nearestObject = null;
-                GraphPane.FindNearestObject(new PointF(e.X, e.Y), Graphics, out nearestObject, out NearestIndex);
+                using (Graphics graphics = Graphics)
+                {
+                    GraphPane.FindNearestObject(new PointF(e.X, e.Y), graphics, out nearestObject, out NearestIndex);
+                }
                 GraphPane.FindNearestPoint(new PointF(e.X, e.Y), out NearestCurve, out NearestIndex);
             }
             catch (Exception ex)
