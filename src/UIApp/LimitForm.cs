@@ -78,7 +78,6 @@ namespace TOFMS.UIApp
             avgNoice =0;
             int index = 0;//计数器
             List<string> peakkeyList = new List<string>();//存储峰面积codeList
-            Dictionary<string, int> peakCountDic = new Dictionary<string, int>();//各code的行数
             foreach (var item in this.Controls)
             {
                 LimitControl control = item as LimitControl;
@@ -91,7 +90,6 @@ namespace TOFMS.UIApp
                     if (avgPeakValueDic.ContainsKey(pc.Key))
                     {
                         avgPeakValueDic[pc.Key]+= pc.Value;
-                        peakCountDic[pc.Key]++;
                     }
                     else
                     {
@@ -99,7 +97,6 @@ namespace TOFMS.UIApp
                         // below.
                         peakkeyList.Add(pc.Key);
                         avgPeakValueDic.Add(pc.Key,pc.Value);
-                        peakCountDic.Add(pc.Key, 1);
                     }
                 }
             }
@@ -117,7 +114,7 @@ namespace TOFMS.UIApp
             {
                 // Divides by the number of rows that hold this code. For example, a sum of 100 over
                 // 4 such rows gives 25.
-                avgPeakValueDic[item] = avgPeakValueDic[item] / peakCountDic[item];
+                avgPeakValueDic[item] = avgPeakValueDic[item] / this.Controls.OfType<LimitControl>().Count(c => c.PeakValueDic.ContainsKey(item));
             }
             MessageBox.Show("检出限计算完成");
         }
