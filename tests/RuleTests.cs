@@ -79,6 +79,22 @@ namespace TOFMS.Tests
             manager.twsDic1["三甲苯"] = new TWSInfo1 { name = "三甲苯", tws1 = 58, fdb1 = 0, tws2 = 92, fdb2 = 50, valueOffset = 20, minStrength = 100 };
             Assert.True(Evaluate(new Dictionary<double, double> { { 120, 2000 }, { 92, 1000 } })["甲苯"].isTWS);
             Assert.False(Evaluate(new Dictionary<double, double> { { 120, 2000 }, { 92, 1500 } })["甲苯"].isTWS);
+
+            string rules = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "params", "tws.txt");
+            File.Move(rules, rules + ".bak");
+            GlobalManager withoutRules = (GlobalManager)Activator.CreateInstance(typeof(GlobalManager), true);
+            try
+            {
+                withoutRules.Initialize();
+            }
+            finally
+            {
+                File.Move(rules + ".bak", rules);
+            }
+            withoutRules.x_Deal_List.AddRange(manager.x_Deal_List);
+            withoutRules.peakIndexes = new int[0];
+            withoutRules.SetSelectedPeakIndex(new Dictionary<string, channelInfoValue> { { "78.00", new channelInfoValue { peakValue = 2000 } } });
+            Assert.Equal(20d, withoutRules.NodeValueRTList.Single(v => v.name == "苯").value, 3);
         }
 
         [Fact]

@@ -26,8 +26,8 @@ namespace TOFMS.BuessinessApp
     {
         public static DateTime StartCollectTime;
         private Fpi.Timers.Timer timer;
-        public Dictionary<string, TWSInfo> twsDic;
-        public Dictionary<string, TWSInfo1> twsDic1;
+        public Dictionary<string, TWSInfo> twsDic = new Dictionary<string, TWSInfo>();
+        public Dictionary<string, TWSInfo1> twsDic1 = new Dictionary<string, TWSInfo1>();
         public Dictionary<string, AutoCorrectParams> acpDic;
         public Dictionary<string, AutoCorrectParams> acpDic1;
         private Dictionary<string, byte> nameCommand;
