@@ -91,6 +91,10 @@ namespace TOFMS.Tests
             Assert.Equal(rows + cycles, NewCycleRows());
             string content = DbAccess.ExecuteQuery("select content from fpi_new_cycle order by id desc limit 1").Rows[0][0].ToString();
             Assert.Contains(acetone.id + " 0.000 0.000", content.Split(';'));
+
+            string failed = Collect(1, new SpectrumSource { Broken = true });
+            Assert.False(File.Exists(failed + "\\浓度信息\\VOC\\datetime.txt"));
+            Assert.Equal(rows + cycles, NewCycleRows());
         }
     }
 }

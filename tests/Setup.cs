@@ -88,6 +88,10 @@ namespace TOFMS.Tests
 
         public List<double> GetChannelData(long recordSize)
         {
+            if (Broken)
+            {
+                throw new InvalidOperationException("no digitizer");
+            }
             List<double> data = new List<double>();
             for (int i = 0; i < recordSize; i++)
             {

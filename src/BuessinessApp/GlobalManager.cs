@@ -1297,15 +1297,10 @@ namespace TOFMS.BuessinessApp
             }
             catch (Exception ex)
             {
-                // When the digitizer fails, a random spectrum of RecordSize points in [500,1000)
-                // is returned, so the cycle continues with made-up data.
-                Random random = new Random();
-                for (int i = 0; i < RecordSize; i++)
-                {
-                    result.Add((float)random.Next(500, 1000));
-                }
+                // A failed read is logged and passed on, so the tick adds no spectrum.
                 LogUtil.Error("GetKsDatas", ex.StackTrace);
                 LogUtil.Error("GetKsDatas", ex.Message);
+                throw;
             }
             return result.ToArray();
         }
