@@ -36,30 +36,37 @@ namespace TOFMS.BuessinessApp
                     //不再添加到列表中
                     //数据进行处理即刷新数据
                     GlobalManager.GetInstance().datasList.Add(GlobalManager.GetInstance().dataList);
-                    // A new dictionary per batch keeps peak results from the previous batch out of
-                    // this one.
-                    GlobalManager.GetInstance().chanelInfoDic=new Dictionary<string, channelInfoValue>();
-                    GlobalManager.GetInstance().DealData();
-
-
-                    GlobalManager.GetInstance().SaveDatas();
-
-                    GlobalManager.CollectIndex++;
-
-                    //发布完成任务
-                    if (CompletedGetDatas != null)
+                    try
                     {
-                        // Subscribers run after DealData and SaveDatas, so they see the finished
-                        // batch.
-                        CompletedGetDatas();
+                        // A new dictionary per batch keeps peak results from the previous batch out of
+                        // this one.
+                        GlobalManager.GetInstance().chanelInfoDic=new Dictionary<string, channelInfoValue>();
+                        GlobalManager.GetInstance().DealData();
+
+
+                        GlobalManager.GetInstance().SaveDatas();
+
+                        GlobalManager.CollectIndex++;
+
+                        //发布完成任务
+                        if (CompletedGetDatas != null)
+                        {
+                            // Subscribers run after DealData and SaveDatas, so they see the finished
+                            // batch.
+                            CompletedGetDatas();
+                        }
                     }
-                    if (GlobalManager.GetInstance().datasList.Count >0)
+                    finally
                     {
-                        GlobalManager.GetInstance().datasList.RemoveAt(0);
+                        // The batch is let go even when processing, saving or a subscriber throws.
+                        if (GlobalManager.GetInstance().datasList.Count >0)
+                        {
+                            GlobalManager.GetInstance().datasList.RemoveAt(0);
+                        }
+                        GlobalManager.GetInstance().dataList.Clear(); //清空数组
+                        // The frame read on this tick becomes the first frame of the next batch.
+                        GlobalManager.GetInstance().dataList.Add(dt); //添加最新一次数据
                     }
-                    GlobalManager.GetInstance().dataList.Clear(); //清空数组
-                    // The frame read on this tick becomes the first frame of the next batch.
-                    GlobalManager.GetInstance().dataList.Add(dt); //添加最新一次数据
                 }
 
 

@@ -1359,9 +1359,11 @@ namespace TOFMS.BuessinessApp
         public Bitmap CreateImage(Color color, int width, int height)
         {
             Bitmap bitmap = new Bitmap(width, height);
-            Graphics graphics = Graphics.FromImage(bitmap);
-            SolidBrush brush = new SolidBrush(color);
-            graphics.FillRectangle(brush, 0, 0, width, height);
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            using (SolidBrush brush = new SolidBrush(color))
+            {
+                graphics.FillRectangle(brush, 0, 0, width, height);
+            }
             return bitmap;
         }
 

@@ -127,11 +127,11 @@ EscapeSql(node.id), EscapeSql(node.GetPropertyValue("gbId")), EscapeSql(node.nam
                         else
                         {
                             double value = node.GetValue();
+                            if (double.IsNaN(value)) value = 0;
                             // An empty or bad molwt counts as 0, as in fpi_cycle.
                             double molwt = 0;
                             double.TryParse(node.molwt, out molwt);
                             double biaoGanValue = molwt * value / 22.4;
-                            if (double.IsNaN(value)) value = 0;
                             // For example, node id "X" with value 10 and molwt 78 adds "X 10.000
                             // 34.821;".
                             content += string.Format("{0} {1} {2};", node.id, value.ToString("F3"), biaoGanValue.ToString("F3"));
