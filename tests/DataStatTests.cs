@@ -159,6 +159,7 @@ namespace TOFMS.Tests
                 manager.dataManger = new SpectrumSource { Peaks = { { 78, 1000 } } };
                 Modal.Answer(dialog => Modal.Click(dialog, "确定"), Modal.Press("Yes"));
                 Modal.Click(form, "自动校准");
+                Assert.False(Modal.Find<Button>(form).Single(b => b.Text == "自动校准").Enabled);
                 Func<string, string> gradient = grad => Directory.GetDirectories(VarConfig.GetValue("SavePath")).Select(d => d + "\\BTX\\" + grad).FirstOrDefault(Directory.Exists);
                 Modal.Pump(() => gradient("5") != null, 30);
                 Assert.True(File.ReadAllLines(gradient("10") + "\\浓度信息\\VOC\\苯.txt").Length >= 1);

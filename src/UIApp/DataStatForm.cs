@@ -947,6 +947,7 @@ namespace TOFMS.UIApp
             }
             catch (Exception ex)
             {
+                LogUtil.Error("ShowDensityList", ex.Message);
             }
         }
 
@@ -964,7 +965,7 @@ namespace TOFMS.UIApp
                     if (a.value == b.value)
                     {
                         if (a.currentMolecular == b.currentMolecular)
-                            return 1;
+                            return 0;
                         else
                             return a.currentMolecular > b.currentMolecular ? 1 : -1;
                     }
@@ -976,7 +977,7 @@ namespace TOFMS.UIApp
                     if (a.value_ug == b.value_ug)
                     {
                         if (a.currentMolecular == b.currentMolecular)
-                            return 1;
+                            return 0;
                         else
                             return a.currentMolecular > b.currentMolecular ? 1 : -1;
                     }
@@ -1151,6 +1152,9 @@ namespace TOFMS.UIApp
             FilePahtForm select = new FilePahtForm();
             if (select.ShowDialog() == DialogResult.OK)
             {
+                // Disabled before starting, as 开始 is, so a second click cannot start the busy
+                // worker again.
+                btn_autoCorect.Enabled = false;
                 bgkAuto.RunWorkerAsync();
             }
         }
