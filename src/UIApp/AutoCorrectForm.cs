@@ -115,8 +115,8 @@ namespace TOFMS.UIApp
             {
                 this.acp = new AutoCorrectParams
                 {
-                    batchNo = this.cmbBatch.SelectedIndex + 1,
-                    channelNo = this.cmbChannel.SelectedIndex + 1,
+                    batchNo = Math.Max(this.cmbBatch.SelectedIndex, 0) + 1,
+                    channelNo = Math.Max(this.cmbChannel.SelectedIndex, 0) + 1,
                     gradsParamList = new List<GradsParam>(),
                     isUsed = this.cbUsed.Checked,
                     name = text,
@@ -276,8 +276,10 @@ namespace TOFMS.UIApp
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogUtil.Error("自动校准", ex.StackTrace);
+                LogUtil.Error("自动校准", ex.Message);
             }
         }
         /// <summary>

@@ -60,7 +60,7 @@ namespace TOFMS.UIApp
                     acpDic = new Dictionary<string, AutoCorrectParams>();
                 // Setting the index raises cmbName_SelectedIndexChanged, which reads acpDic, so
                 // this must come after acpDic is assigned. At this point cmbN and cmbChannel have
-                // no selection yet, so a group created here gets 0 for both numbers.
+                // no selection yet, so a group created here takes their first entries.
                 cmbName.SelectedIndex = 0;
             }
             catch (Exception exc)
@@ -107,8 +107,8 @@ namespace TOFMS.UIApp
                 acp = new AutoCorrectParams();
                 // batchNo and channelNo hold the combo index plus one, not the count or the label.
                 // Index 0 is stored as 1, and it is mapped back with -1 below.
-                acp.batchNo = cmbN.SelectedIndex+1;
-                acp.channelNo = cmbChannel.SelectedIndex+1;
+                acp.batchNo = Math.Max(cmbN.SelectedIndex, 0)+1;
+                acp.channelNo = Math.Max(cmbChannel.SelectedIndex, 0)+1;
                 acp.gradsParamList = new List<GradsParam>();
                 acp.isUsed = cbUsed.Checked;
                 acp.name = name;
@@ -251,8 +251,10 @@ namespace TOFMS.UIApp
                         CheckDirInfo(info);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Fpi.Log.LogUtil.Error("检出限计算", ex.StackTrace);
+                Fpi.Log.LogUtil.Error("检出限计算", ex.Message);
             }
         }
 

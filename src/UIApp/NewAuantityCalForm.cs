@@ -235,9 +235,9 @@ namespace TOFMS.UIApp
             for (int i = 0; i < parent.Controls.Count; i++)
             {
                 CurveCalBox1 c = parent.Controls[i] as CurveCalBox1;
-                if (c == null) continue;
-                // Positions follow the index in Controls, and the buttons take up indices too.
-                c.Location = new Point(parent.Location.X, i * c.Height);
+                if (c == null || c.Top < ccb.Top) continue;
+                // The boxes below the removed one move up into its place.
+                c.Top -= ccb.Height;
             }
         }
         #endregion
