@@ -419,7 +419,9 @@ namespace TOFMS.UIApp.BussinessControl
         private void btn_ChoseItems_Click(object sender, EventArgs e)
         {
             FormDataSelected f = new FormDataSelected(factorDic);
-            if (f.ShowDialog() == DialogResult.OK)
+            // The choice is applied to the selected run; with no run selected there is nothing to
+            // reload.
+            if (f.ShowDialog() == DialogResult.OK && dgvFileList.SelectedRows.Count > 0)
             {
                 string ticPath = dgvFileList.SelectedRows[0].Tag.ToString() + "\\峰信息\\peak.txt";
 

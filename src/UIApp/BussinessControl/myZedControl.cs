@@ -430,6 +430,7 @@ namespace TOFMS.UIApp.BussinessControl
                 }
                 FileOperateHelper.WriteFile(filepath, builder.ToString());
             }
+            saveFileDialog1.Dispose();
         }
 
         private void SaveZHDatas()
@@ -510,6 +511,8 @@ namespace TOFMS.UIApp.BussinessControl
             }
             catch (Exception ex)
             {
+                LogUtil.Error("SaveZHDatas", ex.Message);
+                GlobalManager.WarnMessage(ex);
             }
 
         }
@@ -526,6 +529,7 @@ namespace TOFMS.UIApp.BussinessControl
                 int rows = GetLineDataArrys();
                 ExportExcelFile.DataTableToExcel(filepath, dicLineArrays, rows, false);
             }
+            saveFileDialog1.Dispose();
         }
 
         /// <summary>
