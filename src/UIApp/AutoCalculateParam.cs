@@ -17,11 +17,13 @@ namespace TOFMS.UIApp
 
         private void btnBrowse_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog folderDlg = new FolderBrowserDialog();
-            folderDlg.SelectedPath = txtPath.Text;
-            if (folderDlg.ShowDialog() == DialogResult.OK)
+            using (FolderBrowserDialog folderDlg = new FolderBrowserDialog())
             {
-                txtPath.Text = folderDlg.SelectedPath;
+                folderDlg.SelectedPath = txtPath.Text;
+                if (folderDlg.ShowDialog() == DialogResult.OK)
+                {
+                    txtPath.Text = folderDlg.SelectedPath;
+                }
             }
         }
 

@@ -397,40 +397,41 @@ namespace TOFMS.UIApp.BussinessControl
 
         private void SaveToText()
         {
-            SaveFileDialog saveFileDialog1 = new SaveFileDialog();
-            saveFileDialog1.FileName = string.Format("{0}.txt", Name);
-            saveFileDialog1.InitialDirectory = Application.StartupPath;
-            saveFileDialog1.Filter = "TXT(*.txt)|*.txt";
-            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+            using (SaveFileDialog saveFileDialog1 = new SaveFileDialog())
             {
-                string filepath = saveFileDialog1.FileNames[0];
-                int rows = GetLineDatas();
-                StringBuilder builder = new StringBuilder();
-                string lineData = string.Empty;
-                foreach (string key in dicLines.Keys)
+                saveFileDialog1.FileName = string.Format("{0}.txt", Name);
+                saveFileDialog1.InitialDirectory = Application.StartupPath;
+                saveFileDialog1.Filter = "TXT(*.txt)|*.txt";
+                if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    lineData += string.Format("{0} ", key.PadLeft(15));
-                }
-                builder.Append(lineData + "\r\n");
-                for (int i = 0; i < rows; i++)
-                {
-                    lineData = string.Empty;
+                    string filepath = saveFileDialog1.FileNames[0];
+                    int rows = GetLineDatas();
+                    StringBuilder builder = new StringBuilder();
+                    string lineData = string.Empty;
                     foreach (string key in dicLines.Keys)
                     {
-                        if (i < dicLines[key].Count)
-                        {
-                            lineData += string.Format("{0} ", dicLines[key][i].PadLeft(15));
-                        }
-                        else
-                        {
-                            lineData += string.Format("{0} ", string.Empty.PadLeft(15));
-                        }
+                        lineData += string.Format("{0} ", key.PadLeft(15));
                     }
                     builder.Append(lineData + "\r\n");
+                    for (int i = 0; i < rows; i++)
+                    {
+                        lineData = string.Empty;
+                        foreach (string key in dicLines.Keys)
+                        {
+                            if (i < dicLines[key].Count)
+                            {
+                                lineData += string.Format("{0} ", dicLines[key][i].PadLeft(15));
+                            }
+                            else
+                            {
+                                lineData += string.Format("{0} ", string.Empty.PadLeft(15));
+                            }
+                        }
+                        builder.Append(lineData + "\r\n");
+                    }
+                    FileOperateHelper.WriteFile(filepath, builder.ToString());
                 }
-                FileOperateHelper.WriteFile(filepath, builder.ToString());
             }
-            saveFileDialog1.Dispose();
         }
 
         private void SaveZHDatas()
@@ -519,17 +520,18 @@ namespace TOFMS.UIApp.BussinessControl
 
         private void SaveToExcel()
         {
-            SaveFileDialog saveFileDialog1 = new SaveFileDialog();
-            saveFileDialog1.FileName = string.Format("{0}.xls", Name);
-            saveFileDialog1.InitialDirectory = Application.StartupPath;
-            saveFileDialog1.Filter = "EXCEL(*.xls)|*.xls";
-            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+            using (SaveFileDialog saveFileDialog1 = new SaveFileDialog())
             {
-                string filepath = saveFileDialog1.FileNames[0];
-                int rows = GetLineDataArrys();
-                ExportExcelFile.DataTableToExcel(filepath, dicLineArrays, rows, false);
+                saveFileDialog1.FileName = string.Format("{0}.xls", Name);
+                saveFileDialog1.InitialDirectory = Application.StartupPath;
+                saveFileDialog1.Filter = "EXCEL(*.xls)|*.xls";
+                if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+                {
+                    string filepath = saveFileDialog1.FileNames[0];
+                    int rows = GetLineDataArrys();
+                    ExportExcelFile.DataTableToExcel(filepath, dicLineArrays, rows, false);
+                }
             }
-            saveFileDialog1.Dispose();
         }
 
         /// <summary>
