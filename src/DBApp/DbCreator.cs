@@ -30,14 +30,14 @@ namespace TOFMS.DBApp
         {
             // Reads the column list of fpi_1; each row's first field is a column name, so the
             // result is the set of existing column names.
-            string strSql = "show COLUMNS from fpi_1";
+            string strSql = "show COLUMNS from " + DbConfig.REAL_DATA;
             string[] columns = GetDbInfos(strSql);
             // No reader, e.g. fpi_1 missing: there are no columns to extend.
             if (columns == null)
             {
                 return;
             }
-            List<string> dbList = new List<string>(columns); ;
+            List<string> dbList = new List<string>(columns);
             List<string> configElements = new List<string>();
             // Only Float variables get storage columns, named "f" plus the node id, with a
             // companion "f<id>_flag" column.
@@ -47,7 +47,7 @@ namespace TOFMS.DBApp
                 {
                     // The check looks only at the value column; if "f<id>" exists but its flag
                     // column does not, the flag column is not added here.
-                    if (!dbList.Contains("f" + vn.id))
+                    if (!dbList.Contains(DbConfig.PREFIX_F + vn.id))
                     {
                         configElements.Add(vn.id);
                     }
@@ -60,13 +60,13 @@ namespace TOFMS.DBApp
             {
                 // All missing columns go into one ALTER statement, so the table is changed once
                 // rather than once per variable.
-                StringBuilder sbSql = new StringBuilder("alter table fpi_1");
+                StringBuilder sbSql = new StringBuilder("alter table " + DbConfig.REAL_DATA);
                 foreach (string s in configElements)
                 {
                     // Each variable adds a double value column defaulting to 0 and a nullable
                     // int(2) flag column, both in the same clause.
-                    sbSql.Append(" add ").Append("f").Append(s).Append(" double default '0', ");
-                    sbSql.Append(string.Format("add `{0}{1}` int(2) default null,", "f", s + "_flag"));
+                    sbSql.Append(" add ").Append(DbConfig.PREFIX_F).Append(s).Append(" double default '0', ");
+                    sbSql.Append(string.Format("add `{0}{1}` int(2) default null,", DbConfig.PREFIX_F, s + DbConfig.POSTFIX));
                 }
                 string sql = sbSql.ToString();
                 // Only the trailing comma is trimmed. Each flag clause ends in a bare comma, so
@@ -87,7 +87,7 @@ namespace TOFMS.DBApp
         {
             // Raw per-cycle results, one row per compound per measurement cycle. The minute, hour
             // and day tables below use the same column set, so rows can be copied between them.
-            FpiTable table = new FpiTable("fpi_cycle");
+            FpiTable table = new FpiTable(DbConfig.DATA_CYCLE_TABLE);
             FpiColumn column = new FpiColumn("id", ColumnType.Integer, true, true);
             table.AddColumn(column);
 
@@ -144,7 +144,7 @@ namespace TOFMS.DBApp
         {
             // Holds the latest result of a whole cycle as one row; content packs every compound
             // into a single text field.
-            FpiTable table = new FpiTable("fpi_new_cycle");
+            FpiTable table = new FpiTable(DbConfig.DATA_NEW_CYCLE_TABLE);
             FpiColumn column = new FpiColumn("id", ColumnType.Integer, true, true);
             table.AddColumn(column);
 
@@ -169,7 +169,7 @@ namespace TOFMS.DBApp
         public void CreateMinuteDataTable()
         {
             // Same layout as fpi_cycle; only the table name differs.
-            FpiTable table = new FpiTable("fpi_Minute_cycle");
+            FpiTable table = new FpiTable(DbConfig.DATA_Minute_TABLE);
             FpiColumn column = new FpiColumn("id", ColumnType.Integer, true, true);
             table.AddColumn(column);
 
@@ -219,7 +219,7 @@ namespace TOFMS.DBApp
         public void CreateHourDataTable()
         {
             // Same layout as fpi_cycle; only the table name differs.
-            FpiTable table = new FpiTable("fpi_Hour_cycle");
+            FpiTable table = new FpiTable(DbConfig.DATA_Hour_TABLE);
             FpiColumn column = new FpiColumn("id", ColumnType.Integer, true, true);
             table.AddColumn(column);
 
@@ -269,7 +269,7 @@ namespace TOFMS.DBApp
         public void CreateDayDataTable()
         {
             // Same layout as fpi_cycle; only the table name differs.
-            FpiTable table = new FpiTable("fpi_Day_cycle");
+            FpiTable table = new FpiTable(DbConfig.DATA_Day_TABLE);
             FpiColumn column = new FpiColumn("id", ColumnType.Integer, true, true);
             table.AddColumn(column);
 

@@ -35,12 +35,12 @@ namespace TOFMS.DBApp
             lock (lockObj)
             {
                 // 将该点数据存入周期数据表中
-                string sql = string.Format("insert into {0} (DateTime,code,gbId,name,value,value1,MN,longitude,latitude,type,remark,molecular) values", "fpi_cycle");
+                string sql = string.Format("insert into {0} (DateTime,code,gbId,name,value,value1,MN,longitude,latitude,type,remark,molecular) values", DbConfig.DATA_CYCLE_TABLE);
                 // Every row of one cycle gets the same timestamp.
                 string dt = time.ToString("yyyy-MM-dd HH:mm:ss");
                 string stateValue = "1";
                 string remark = "";
-                int num = 0;
+                int rowCount = 0;
                 string molwtStr = string.Empty;
                 float molwt = 0;
                 foreach (ValueNode node in nodeList)
@@ -61,7 +61,7 @@ namespace TOFMS.DBApp
                             float.TryParse(tvoc_ug_string, out tvoc_ug);
                             sql += string.Format("('{0}','{1}','{2}','{3}',{4},{5},'{6}',{7},{8},'{9}','{10}',{11}),", dt,
 EscapeSql(node.id), EscapeSql(node.GetPropertyValue("gbId")), EscapeSql(node.name), tvoc_ppb, tvoc_ug, EscapeSql(MN), longitude, latitude, EscapeSql(type), remark, 0);
-                            num++;                            
+                            rowCount++;                            
                         }
                         else
                         {
@@ -83,7 +83,7 @@ EscapeSql(node.id), EscapeSql(node.GetPropertyValue("gbId")), EscapeSql(node.nam
 
                             sql += string.Format("('{0}','{1}','{2}','{3}',{4},{5},'{6}',{7},{8},'{9}','{10}',{11}),", dt,
                             EscapeSql(node.id), EscapeSql(gbId), EscapeSql(node.name), value, biaoGanValue, EscapeSql(MN), longitude, latitude, EscapeSql(type), remark, molwt);
-                            num++;
+                            rowCount++;
                         }
                     }
                     catch (Exception)
@@ -92,7 +92,7 @@ EscapeSql(node.id), EscapeSql(node.GetPropertyValue("gbId")), EscapeSql(node.nam
 
                 // With no rows added, the statement would end at "values" and be invalid, so
                 // nothing is written.
-                if (num == 0) return;
+                if (rowCount == 0) return;
 
                 // Removes the comma after the last row group.
                 sql = sql.Trim(new char[] { ',' });
@@ -108,7 +108,7 @@ EscapeSql(node.id), EscapeSql(node.GetPropertyValue("gbId")), EscapeSql(node.nam
             lock (lockObj)
             {
                 string dt = time.ToString("yyyy-MM-dd HH:mm:ss");
-                string sql = string.Format("insert into {0} (DateTime,MN,content) values ('{1}','{2}',", "fpi_new_cycle", dt, EscapeSql(MN));
+                string sql = string.Format("insert into {0} (DateTime,MN,content) values ('{1}','{2}',", DbConfig.DATA_NEW_CYCLE_TABLE, dt, EscapeSql(MN));
                 string content = string.Empty;
 
                 foreach (ValueNode node in nodeList)
@@ -234,7 +234,7 @@ EscapeSql(node.id), EscapeSql(node.GetPropertyValue("gbId")), EscapeSql(node.nam
                 strSql = string.Format("update {0} set time = {1},name = '{3}' where id = {2}", "fpi_pid", time + totalTime, id, EscapeSql(name));
             }
 
-            int result = DbAccess.ExecuteNonQuery(strSql);
+            DbAccess.ExecuteNonQuery(strSql);
         }
 
         /// <summary>
@@ -267,7 +267,7 @@ EscapeSql(node.id), EscapeSql(node.GetPropertyValue("gbId")), EscapeSql(node.nam
         public static void UpdatePidDetail(DateTime time, int id)
         {
             string strSql = string.Format("update {0} set colseTime = '{1}' where id = {2}", "fpi_pidDetail", time.ToString("yyyy-MM-dd HH:mm:ss"), id);
-            int result = DbAccess.ExecuteNonQuery(strSql);
+            DbAccess.ExecuteNonQuery(strSql);
         }
 
 
@@ -344,7 +344,7 @@ EscapeSql(node.id), EscapeSql(node.GetPropertyValue("gbId")), EscapeSql(node.nam
                 strSql = string.Format("update {0} set time = {1},name = '{3}' where id = {2}", "fpi_mcp", time + totalTime, id, EscapeSql(name));
             }
 
-            int result = DbAccess.ExecuteNonQuery(strSql);
+            DbAccess.ExecuteNonQuery(strSql);
         }
 
         /// <summary>
@@ -374,7 +374,7 @@ EscapeSql(node.id), EscapeSql(node.GetPropertyValue("gbId")), EscapeSql(node.nam
         public static void UpdateMCPDetail(DateTime time, int id)
         {
             string strSql = string.Format("update {0} set colseTime = '{1}' where id = {2}", "fpi_mcpDetail", time.ToString("yyyy-MM-dd HH:mm:ss"), id);
-            int result = DbAccess.ExecuteNonQuery(strSql);
+            DbAccess.ExecuteNonQuery(strSql);
         }
     }
 }
