@@ -14,7 +14,7 @@ namespace TOFMS.BuessinessApp
         /// Every tick sends the same fixed command to FPI_AQMS200: total 4, value 0, time 3600, gas
         /// type 10, the code the calibration timers use for a near-zero gradient.
         /// </summary>
-        public void OnTimer(string instruementId)
+        public void OnTimer(string instrumentId)
         {
             try
             {
@@ -24,7 +24,7 @@ namespace TOFMS.BuessinessApp
                 operationDatas.WGasValue = 0f;
                 operationDatas.WNo = 1;
                 operationDatas.WTime = 3600;
-                operationDatas.WGasType = (byte)10;
+                operationDatas.WGasType = 10;
                 try
                 {
                     FPI_AQMS200CommandSyncDealer.GetInstance().Cmd_SYNC_W_ReadMeasureDatas("FPI_AQMS200", operationDatas);

@@ -15,17 +15,17 @@ namespace TOFMS.BuessinessApp
     {
 		public Fpi.Timers.Timer timer;
 
-        private int lastTime = 0;
+        private int ticksToWait = 0;
 
 
-        public void OnTimer(string instruementId)
+        public void OnTimer(string instrumentId)
         {
             try
             {
-                // Countdown. lastTime starts at 0, so the first tick runs a step at once. After a
-                // step with time 5, lastTime is 300 and the next step runs on the 301st tick.
-                lastTime--;
-                if (lastTime >= 0)
+                // Countdown. ticksToWait starts at 0, so the first tick runs a step at once. After a
+                // step with time 5, ticksToWait is 300 and the next step runs on the 301st tick.
+                ticksToWait--;
+                if (ticksToWait >= 0)
                 {
                     return;
                 }
@@ -52,26 +52,24 @@ namespace TOFMS.BuessinessApp
                             // Marked before sending; a failed send is logged and clears the mark,
                             // so the next tick sends it again.
                             gradItem.isCorrectStatue = true;
-                            ValueNode sValue;
-
                             //1.设置节点关联气体是否开启
                             foreach (var itemNode in GlobalManager.GetInstance().measurenodeSortList)
                             {
-                                sValue = itemNode.node;
-                                if (sValue == null)
+                                ValueNode node = itemNode.node;
+                                if (node == null)
                                 {
                                     continue;
                                 }
 
                                 // Only nodes named in nodeNameList get "1"; all others get "0",
                                 // TVOC included.
-                                if (item.Value.nodeNameList.Contains(sValue.name))
+                                if (item.Value.nodeNameList.Contains(node.name))
                                 {
-                                    sValue.SetProperty("statue", "1");
+                                    node.SetProperty("statue", "1");
                                 }
                                 else
                                 {
-                                    sValue.SetProperty("statue", "0");
+                                    node.SetProperty("statue", "0");
                                 }
                             }
 
@@ -87,7 +85,7 @@ namespace TOFMS.BuessinessApp
                             // number.
                             if (gradItem.grad <= 0.001)
                             {
-                                operationDatas.WGasType = (byte)10;
+                                operationDatas.WGasType = 10;
                             }
                             try
                             {
@@ -102,7 +100,7 @@ namespace TOFMS.BuessinessApp
                             GlobalManager.processMessage = string.Format("{0}：{1}ppb", item.Value.name, gradItem.grad);
 
                             // Truncated: time 2.5 gives 150 ticks.
-                            lastTime = (int)(gradItem.time*60);//乘以60
+                            ticksToWait = (int)(gradItem.time*60);//乘以60
 
                             // Each step writes into its own folder; the counters restart so
                             // numbering begins again there, and the parameters are saved first.

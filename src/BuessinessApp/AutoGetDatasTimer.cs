@@ -21,7 +21,7 @@ namespace TOFMS.BuessinessApp
 
         #region ITimerAction 成员
         #region 1 Version
-        public void OnTimer(string instruementId)
+        public void OnTimer(string instrumentId)
         {
             try
             {

@@ -14,7 +14,7 @@ namespace TOFMS.BuessinessApp
         /// Each tick stores with the current time. A failure is logged, not rethrown, so the next
         /// tick runs as normal.
         /// </summary>
-        public void OnTimer(string instruementId)
+        public void OnTimer(string instrumentId)
         {
             try
             {

@@ -13,7 +13,7 @@ namespace TOFMS.BuessinessApp
     {
 		public Fpi.Timers.Timer timer;
 		
-        public void OnTimer(string instruementId)
+        public void OnTimer(string instrumentId)
         {
             try
             {

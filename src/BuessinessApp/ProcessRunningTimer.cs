@@ -19,7 +19,7 @@ namespace TOFMS.BuessinessApp
         public string JYFX = "JYFX";
         public string DQCX = "DQCX";
         /// <summary>
-        /// GetProcess treats any of these as busy, and StopOperation cancels all of them.
+        /// IsAnyOperationRunning treats any of these as busy, and StopOperation cancels all of them.
         /// </summary>
         string[] ids = new string[] { "DQCX", "JYFX", "CBLY", "DJ", "YC" };
 
@@ -38,7 +38,7 @@ namespace TOFMS.BuessinessApp
         /// </summary>
         public static List<ChanelParams> channelInfosList = new List<ChanelParams>();
 
-        public void OnTimer(string instruementId)
+        public void OnTimer(string instrumentId)
         {
             try
             {
@@ -74,7 +74,7 @@ namespace TOFMS.BuessinessApp
                 //工作流程   
                 if (dtdPattern == "TRUE")
                 {
-                    if (!GetProcess())
+                    if (!IsAnyOperationRunning())
                     {
                         // Resumes the cycle at currentChanel by matching Index; if there is no
                         // match, fxIndex keeps its value. currentChanel must be non-null here.
@@ -112,7 +112,7 @@ namespace TOFMS.BuessinessApp
                 }
                 else if(dtdPattern == "FALSE")
                 {
-                    if (!GetProcess())
+                    if (!IsAnyOperationRunning())
                     {
                         // Any queued channel may be picked.
                         int index = GetRandom(channelInfosList);
@@ -185,11 +185,10 @@ namespace TOFMS.BuessinessApp
         public int GetRandom(List<ChanelParams> chanels)
         {
             System.Random random = new Random();
-            int i = random.Next(chanels.Count);
-            return i;
+            return random.Next(chanels.Count);
         }
 
-        private bool GetProcess()
+        private bool IsAnyOperationRunning()
         {
             foreach (var item in ids)
             {

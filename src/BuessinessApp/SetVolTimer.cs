@@ -10,7 +10,7 @@ namespace TOFMS.BuessinessApp
         /// <summary>
         /// Each tick is a no-op; no voltage is read or written.
         /// </summary>
-        public void OnTimer(string instruementId)
+        public void OnTimer(string instrumentId)
         {
              
         }

@@ -11,7 +11,7 @@ namespace TOFMS.BuessinessApp
         /// <summary>
         /// Each tick is a no-op; no alarm condition is checked here.
         /// </summary>
-        public void OnTimer(string instruementId)
+        public void OnTimer(string instrumentId)
         {
              
         }
