@@ -68,7 +68,7 @@ namespace TOFMS.BuessinessApp
                             {
 
                                 // The record layout here (int start, int end, int count, then
-                                // count floats) must match what SavaMassData writes. Values are
+                                // count floats) must match what SaveMassData writes. Values are
                                 // widened from float to double.
                                 int startIndex = br.ReadInt32();
                                 int endIndex = br.ReadInt32();
@@ -101,11 +101,11 @@ namespace TOFMS.BuessinessApp
         #region 读取数据文件存贮的浓度数据
 
         /// <summary>
-        /// Rebuilds NodeValueListDic for the past run that peakFile points to. With reC set, or
+        /// Rebuilds NodeValueListDic for the past run that peakFile points to. With recalculate set, or
         /// when a factor has no stored concentration file, values are recalculated from the
         /// per-mass peak files using the calibration in factorInfoList.
         /// </summary>
-        public void GetICDatasFromFileNew(string peakFile, string unit, Dictionary<string, factorInfoA> factorInfoList, bool reC, float[] mList)
+        public void GetICDatasFromFileNew(string peakFile, string unit, Dictionary<string, factorInfoA> factorInfoList, bool recalculate, float[] mList)
         {
             cfactorInfoList = factorInfoList;
             try
@@ -119,7 +119,7 @@ namespace TOFMS.BuessinessApp
                     {
                         // TVOC is never loaded from a file; it is rebuilt from the other factors
                         // further down. A factor already in the dictionary is not reloaded, so a
-                        // reload with reC does not replace existing lists unless ClearValueList
+                        // reload with recalculate does not replace existing lists unless ClearValueList
                         // runs first.
                         if (factor.Value.name == TVOC || factor.Value.statue == "0" || NodeValueListDic.ContainsKey(factor.Key))
                         {
@@ -140,7 +140,7 @@ namespace TOFMS.BuessinessApp
                         // "peak" for the factor name and the 峰信息 folder for 浓度信息\VOC. This only
                         // works with the folder layout built from peakDi and vocDi.
                         string concFile = peakFile.Replace("peak", factor.Value.name).Replace("峰信息", "浓度信息\\VOC");
-                        if (!File.Exists(concFile) || reC)
+                        if (!File.Exists(concFile) || recalculate)
                         {
                             // Per-mass peak files are named after the rounded integer mass, to
                             // match the names SaveICDatas writes. For example, molecular 78.3
@@ -264,24 +264,24 @@ namespace TOFMS.BuessinessApp
                 {
                     // Row count is taken from the last list iterated, not the longest. Lists of
                     // other lengths are summed only up to that count.
-                    foreach (KeyValuePair<string, List<NodeValue>> dd in NodeValueListDic)
+                    foreach (KeyValuePair<string, List<NodeValue>> entry in NodeValueListDic)
                     {
-                        valueCount = dd.Value.Count;
+                        valueCount = entry.Value.Count;
                     }
                     for (int i = 0; i < valueCount; i++)
                     {
                         double sumValue = 0d;
                         double sumPeak = 0d;
-                        foreach (KeyValuePair<string, List<NodeValue>> dd in NodeValueListDic)
+                        foreach (KeyValuePair<string, List<NodeValue>> entry in NodeValueListDic)
                         {
                             // Lists shorter than the current row add nothing to that row's sum,
                             // which keeps the loop from running past their end.
-                            if (dd.Key == TVOC || i >= dd.Value.Count)
+                            if (entry.Key == TVOC || i >= entry.Value.Count)
                             {
                                 continue;
                             }
-                            sumValue += dd.Value[i].value;
-                            sumPeak += dd.Value[i].peakValue;
+                            sumValue += entry.Value[i].value;
+                            sumPeak += entry.Value[i].peakValue;
                         }
                         // Each TVOC point is the sum of all enabled factors at the same row, in
                         // the requested unit. Peaks are summed the same way.
@@ -328,13 +328,13 @@ namespace TOFMS.BuessinessApp
         public List<NodeValue> NodeValueRTList = new List<NodeValue>();
         public bool stopFlage = true;
 
-        private string path = Application.StartupPath + "\\params\\tws.txt";
-        private string path1 = Application.StartupPath + "\\params\\tws1.txt";
+        private string twsPath = Application.StartupPath + "\\params\\tws.txt";
+        private string tws1Path = Application.StartupPath + "\\params\\tws1.txt";
 
         public IDataCollectorManager dataManger = null;
         public bool IsInitOK = true;
         private Dictionary<string, string> codeName = null;
-        private string dtpath = Application.StartupPath + "\\params\\chanelInfos.txt";
+        private string channelInfosPath = Application.StartupPath + "\\params\\chanelInfos.txt";
         public List<ChanelParams> channelInfosList = new List<ChanelParams>();
         public List<ChanelParams> channelInfosJQLXList = new List<ChanelParams>();
         public bool JQLX = false;
@@ -398,8 +398,8 @@ namespace TOFMS.BuessinessApp
             }
             try
             {
-                twsDic = JsonHelper.StringToObject<Dictionary<string, TWSInfo>>(File.ReadAllText(path));
-                twsDic1 = JsonHelper.StringToObject<Dictionary<string, TWSInfo1>>(File.ReadAllText(path1));
+                twsDic = JsonHelper.StringToObject<Dictionary<string, TWSInfo>>(File.ReadAllText(twsPath));
+                twsDic1 = JsonHelper.StringToObject<Dictionary<string, TWSInfo1>>(File.ReadAllText(tws1Path));
             }
             catch (Exception)
             {
@@ -977,8 +977,7 @@ namespace TOFMS.BuessinessApp
                 item.peakIndex = chanelInfoDic[item.sMolecular].peakIndex;
                 item.peakValue = chanelInfoDic[item.sMolecular].peakValue;
                 item.currentMolecular = x_Deal_List[item.peakIndex];
-                double value = SetNodeValue(node, item.peakValue, true);
-                item.value = value;
+                item.value = SetNodeValue(node, item.peakValue, true);
                 // A marked mass shows 0 and adds 0 to both TVOC sums.
                 if (item.isTWS)
                 {
@@ -998,7 +997,7 @@ namespace TOFMS.BuessinessApp
                 tvocUg += item.value_ug;
                 SetShowName(item);
             }
-            NodeValue tvoc = new NodeValue() { name = "TVOC", showName = "TVOC", color = Color.Red, peakValue = TIC, unit = unit, value = tvocPpb, value_ug = tvocUg };
+            NodeValue tvoc = new NodeValue() { name = TVOC, showName = TVOC, color = Color.Red, peakValue = TIC, unit = unit, value = tvocPpb, value_ug = tvocUg };
             // The TVOC node holds ppb when the unit is ppb and ug for any other unit.
             nodeTVOC.SetValue(unit == "ppb" ? tvoc.value : tvoc.value_ug);
             nodeTVOC.SetProperty("tvoc_ppb", tvocPpb.ToString("F2"));
@@ -1037,11 +1036,11 @@ namespace TOFMS.BuessinessApp
             try
             {
                 // The value is 1 for cycles 0 to 99, 2 for cycles 100 to 199, and so on. It sets
-                // which mass file SavaMassData appends to.
+                // which mass file SaveMassData appends to.
                 SaveCount = CollectIndex / 100L + 1L;
                 if (VarConfig.GetValue("SaveMass") == "1")
                 {
-                    SavaMassData(dealDataList[0]);
+                    SaveMassData(dealDataList[0]);
                 }
                 SaveICDatas(peakIndexes, dealDataList[0], chanelInfoDic);
                 // Each line appended to these files stands for one cycle, so every file must get
@@ -1050,16 +1049,16 @@ namespace TOFMS.BuessinessApp
                 File.AppendAllText(file, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\r\n");
                 double value056 = node056.GetValue();
                 double value057 = node057.GetValue();
-                string extra = string.Format("{0},{1}", value056, value057);
-                string extra2 = string.Format(",{0},{1}", node041.GetValue(), node042.GetValue());
+                string position = string.Format("{0},{1}", value056, value057);
+                string wind = string.Format(",{0},{1}", node041.GetValue(), node042.GetValue());
                 try
                 {
                     file = FileName + vocDi + "ppb_tvoc.txt";
                     string tvocPpb = nodeTVOC.GetPropertyValue("tvoc_ppb");
-                    File.AppendAllText(file, tvocPpb + "," + extra + extra2 + "\r\n");
+                    File.AppendAllText(file, tvocPpb + "," + position + wind + "\r\n");
                     file = FileName + vocDi + "ug_tvoc.txt";
                     string tvocUg = nodeTVOC.GetPropertyValue("tvoc_ug");
-                    File.AppendAllText(file, tvocUg + "," + extra + extra2 + "\r\n");
+                    File.AppendAllText(file, tvocUg + "," + position + wind + "\r\n");
                 }
                 catch (Exception)
                 {
@@ -1067,10 +1066,10 @@ namespace TOFMS.BuessinessApp
                 try
                 {
                     file = FileName + vocDi + "tvoc.txt";
-                    string tvoc = nodeTVOC.GetValue().ToString("F2") + "," + extra + extra2;
+                    string tvoc = nodeTVOC.GetValue().ToString("F2") + "," + position + wind;
                     File.AppendAllText(file, tvoc + "\r\n");
                     file = FileName + vocDi + "tic.txt";
-                    File.AppendAllText(file, TIC.ToString("F2") + "," + extra + extra2 + "\r\n");
+                    File.AppendAllText(file, TIC.ToString("F2") + "," + position + wind + "\r\n");
                 }
                 catch (Exception)
                 {
@@ -1111,7 +1110,7 @@ namespace TOFMS.BuessinessApp
                         {
                             value = 0d;
                         }
-                        File.AppendAllText(file, value.ToString("F2") + "," + extra + "\r\n");
+                        File.AppendAllText(file, value.ToString("F2") + "," + position + "\r\n");
                     }
                 }
                 catch (Exception ex)
@@ -1215,7 +1214,7 @@ namespace TOFMS.BuessinessApp
             }
         }
 
-        public void SavaMassData(List<float> datas)
+        public void SaveMassData(List<float> datas)
         {
             try
             {
@@ -1240,8 +1239,8 @@ namespace TOFMS.BuessinessApp
             }
             catch (Exception ex)
             {
-                LogUtil.Error("SavaMassData", ex.StackTrace);
-                LogUtil.Error("SavaMassData", ex.Message);
+                LogUtil.Error("SaveMassData", ex.StackTrace);
+                LogUtil.Error("SaveMassData", ex.Message);
             }
         }
 
@@ -1255,10 +1254,9 @@ namespace TOFMS.BuessinessApp
             {
                 string file = FileName + peakDi + "peak.txt";
                 string text = TIC.ToString("F2");
-                StringBuilder builder = new StringBuilder();
                 if (peakIndexes != null)
                 {
-                    builder = new StringBuilder();
+                    StringBuilder builder = new StringBuilder();
                     builder.Append(text);
                     for (int i = 0; i < peakIndexes.Length; i++)
                     {
@@ -1309,7 +1307,7 @@ namespace TOFMS.BuessinessApp
         /// Subtracts the blank peak whose mass is within 0.3 of the node's mass. Only the first
         /// match is used, and the result is clipped at 0.
         /// </summary>
-        public double DeductBlank(string nodeId, double realValue)
+        public double DeductBlank(string nodeId, double peakValue)
         {
             if (VarConfig.GetValue("UseBlank") == "true")
             {
@@ -1326,10 +1324,10 @@ namespace TOFMS.BuessinessApp
                         string[] parts = line.Split(';');
                         if (Math.Abs(double.Parse(parts[0]) - double.Parse(molecular)) < 0.3)
                         {
-                            realValue -= double.Parse(parts[1]);
-                            if (realValue < 0d)
+                            peakValue -= double.Parse(parts[1]);
+                            if (peakValue < 0d)
                             {
-                                realValue = 0d;
+                                peakValue = 0d;
                             }
                             break;
                         }
@@ -1340,7 +1338,7 @@ namespace TOFMS.BuessinessApp
                     LogUtil.Error(ex.Message);
                 }
             }
-            return realValue;
+            return peakValue;
         }
 
         public double GetMaxValue(double[] vList)
@@ -1796,9 +1794,9 @@ namespace TOFMS.BuessinessApp
 
         public void InitChanelInfoDic()
         {
-            if (File.Exists(dtpath))
+            if (File.Exists(channelInfosPath))
             {
-                string text = File.ReadAllText(dtpath);
+                string text = File.ReadAllText(channelInfosPath);
                 channelInfosDic = JsonHelper.StringToObject<Dictionary<string, ChanelParams>>(text);
             }
             else
@@ -1824,7 +1822,7 @@ namespace TOFMS.BuessinessApp
         public void SaveChanelInfoDic()
         {
             string text = JsonHelper.ObjectToString<Dictionary<string, ChanelParams>>(channelInfosDic);
-            File.WriteAllText(dtpath, text);
+            File.WriteAllText(channelInfosPath, text);
         }
 
         /// <summary>
@@ -2138,10 +2136,10 @@ namespace TOFMS.BuessinessApp
         /// Same conversion as SetNodeValue, using calibration stored with the run. The differences
         /// are that it only returns the value, and that infinity becomes 0.
         /// </summary>
-        public double GetNodeHisValue(factorInfoA node, double peakValue)
+        public double GetNodeHisValue(factorInfoA factor, double peakValue)
         {
             double value = 0d;
-            peakValue = DeductBlank(node.id, peakValue);
+            peakValue = DeductBlank(factor.id, peakValue);
             if (peakValue == 0d)
             {
                 return 0d;
@@ -2150,7 +2148,7 @@ namespace TOFMS.BuessinessApp
             {
                 try
                 {
-                    double exponent = node.a * Math.Log(peakValue) + node.b;
+                    double exponent = factor.a * Math.Log(peakValue) + factor.b;
                     value = Math.Pow(Math.E, exponent);
                     if (double.IsInfinity(value))
                     {
@@ -2164,14 +2162,14 @@ namespace TOFMS.BuessinessApp
             }
             else
             {
-                double aLow = node.a_l;
-                double bLow = node.b_l;
+                double aLow = factor.a_l;
+                double bLow = factor.b_l;
                 double peakLow = 0d;
-                double.TryParse(node.vnode.GetPropertyValue("fdPeak_l"), out peakLow);
-                double aHigh = node.a_h;
-                double bHigh = node.b_h;
+                double.TryParse(factor.vnode.GetPropertyValue("fdPeak_l"), out peakLow);
+                double aHigh = factor.a_h;
+                double bHigh = factor.b_h;
                 double peakHigh = 0d;
-                double.TryParse(node.vnode.GetPropertyValue("fdPeak_h"), out peakHigh);
+                double.TryParse(factor.vnode.GetPropertyValue("fdPeak_h"), out peakHigh);
                 double maxPeak = Math.Max(peakLow, peakHigh);
                 double minPeak = Math.Min(peakLow, peakHigh);
                 if (peakValue < minPeak)

@@ -65,7 +65,7 @@ namespace TOFMS.UIApp.BussinessControl
         /// </summary>
         Dictionary<string, factorInfoA> factorDic = new Dictionary<string, factorInfoA>();
 
-        bool reCa = false;//是否重新计算
+        bool recalculate = false;//是否重新计算
 
         public static List<string> selectedNodeList = new List<string>();
 
@@ -426,7 +426,7 @@ namespace TOFMS.UIApp.BussinessControl
                 string ticPath = dgvFileList.SelectedRows[0].Tag.ToString() + "\\峰信息\\peak.txt";
 
                 string title = "数据加载中……";
-                // The current reCa and mList are reused. Only the factor selection changes what is
+                // The current recalculate and mList are reused. Only the factor selection changes what is
                 // read.
                 ProgressDialog PDialog = new ProgressDialog(new Action<object>(ReChooseItem), ticPath, title, true, false, ProgressBarType.Marquee_Text, 1, 100);
                 PDialog.FormBorderStyle = FormBorderStyle.None;
@@ -441,7 +441,7 @@ namespace TOFMS.UIApp.BussinessControl
         }
         private void ReChooseItem(object obj)
         {
-            GlobalManager.GetInstance().GetICDatasFromFileNew(obj.ToString(), Fpi.Xml.VarConfig.GetValue("Unit"), factorDic, reCa,mList);
+            GlobalManager.GetInstance().GetICDatasFromFileNew(obj.ToString(), Fpi.Xml.VarConfig.GetValue("Unit"), factorDic, recalculate,mList);
         }
         /// <summary>
         /// 谱图提示: m/z and height of the point under the mouse.
@@ -836,8 +836,8 @@ namespace TOFMS.UIApp.BussinessControl
             if (Disposing) return;
             string title = "数据加载中……";
             // A row change always reloads from the folder's own parms.json. Only the
-            // import-parameters button sets reCa to true.
-            reCa = false;
+            // import-parameters button sets recalculate to true.
+            recalculate = false;
             ProgressDialog PDialog = new ProgressDialog(new Action<object>(LoadFileDatas), "", title, false, false, ProgressBarType.Marquee_Text, 1, 100);
             PDialog.FormBorderStyle = FormBorderStyle.None;
             PDialog.ShowInTaskbar = false;
@@ -903,7 +903,7 @@ namespace TOFMS.UIApp.BussinessControl
 
                     // Folder load: walk, factorDic, the timestamps and mList are all rebuilt from
                     // this experiment.
-                    if (!reCa)
+                    if (!recalculate)
                     {
                         string file1Name = folderName + "\\参数\\parms.json";
                         string par1 = File.ReadAllText(file1Name);
@@ -948,7 +948,7 @@ namespace TOFMS.UIApp.BussinessControl
                     // History load: obj is the chosen parms.json. Only coefficients are copied
                     // onto the walk and factorDic already loaded from a folder. Any read or parse
                     // error leaves them unchanged.
-                    if (reCa)
+                    if (recalculate)
                     {
                         //读取历史参数
                         try
@@ -992,7 +992,7 @@ namespace TOFMS.UIApp.BussinessControl
 
                     // The values are cleared again so peak.txt is read into empty lists.
                     GlobalManager.GetInstance().ClearValueList();
-                    GlobalManager.GetInstance().GetICDatasFromFileNew(folderName + "\\峰信息\\peak.txt", Fpi.Xml.VarConfig.GetValue("Unit"), factorDic, reCa,mList);
+                    GlobalManager.GetInstance().GetICDatasFromFileNew(folderName + "\\峰信息\\peak.txt", Fpi.Xml.VarConfig.GetValue("Unit"), factorDic, recalculate,mList);
 
                     #endregion
 
@@ -1195,7 +1195,7 @@ namespace TOFMS.UIApp.BussinessControl
 
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                reCa = true;
+                recalculate = true;
                 string fileName = dialog.FileName;
 
                 string title = "数据加载中……";
