@@ -91,8 +91,8 @@ namespace TOFMS.UIApp.BussinessControl
             cbSameM.Checked = VarConfig.GetValue("TFYG") == "true";
 
             //订阅用户登录状态改变事件
-            Fpi.Users.UserManager.GetInstance().UserChangedEvent += FormLogin_UserChangedEvent;
-            FormLogin_UserChangedEvent(null, Fpi.Users.UserManager.GetInstance().GetCurrentUser());
+            Fpi.Users.UserManager.GetInstance().UserChangedEvent += UserManager_UserChangedEvent;
+            UserManager_UserChangedEvent(null, Fpi.Users.UserManager.GetInstance().GetCurrentUser());
             // The form fills the height of the working area of the screen it is on.
             Height = Screen.GetWorkingArea(this).Height;
 
@@ -164,14 +164,14 @@ namespace TOFMS.UIApp.BussinessControl
 
             //设置Y轴最大最小值
             chart.SetAxisScalePro(0, 0, chart.GraphPane.YAxis);
-            ((Axis)chart.GraphPane.XAxis).Type = AxisType.Date;
+            chart.GraphPane.XAxis.Type = AxisType.Date;
             //修改时间轴坐标，按时间格式显示
             chart.GraphPane.XAxis.Scale.MajorUnit = DateUnit.Hour;
             chart.GraphPane.XAxis.Scale.FontSpec.Angle = 0;
             chart.GraphPane.XAxis.Scale.Format = "HH:mm";
             chart.GraphPane.XAxis.Scale.FontSpec.Size = 20;
 
-            ((Axis)chart.GraphPane.YAxis).Scale.FontSpec.Size = 20;
+            chart.GraphPane.YAxis.Scale.FontSpec.Size = 20;
 
             chart.GraphPane.XAxis.Scale.Min = new XDate(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, 0);
             chart.GraphPane.XAxis.Scale.Max = new XDate(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute + 10, 0);
@@ -205,7 +205,7 @@ namespace TOFMS.UIApp.BussinessControl
 
 
 
-        private void FormLogin_UserChangedEvent(User oldUser, User newUser)
+        private void UserManager_UserChangedEvent(User oldUser, User newUser)
         {
             // The export button is shown only to users whose prop is above 1.
             btnExport1.Visible = Fpi.Users.UserManager.GetInstance().GetCurrentUser().prop > 1;
@@ -272,18 +272,18 @@ namespace TOFMS.UIApp.BussinessControl
 
             int index = 1;
             dgvFileList.Rows.Clear();
-            System.IO.DirectoryInfo[] fil = new DirectoryInfo(selectedPath).GetDirectories();
-            foreach (DirectoryInfo fileInfo in fil)
+            DirectoryInfo[] dirs = new DirectoryInfo(selectedPath).GetDirectories();
+            foreach (DirectoryInfo dir in dirs)
             {
                 DataGridViewRow dgvr = new DataGridViewRow();
                 dgvr.CreateCells(dgvFileList);
                 dgvr.Cells[0].Value = index;
                 dgvr.Cells[0].Tag = "new";
-                dgvr.Cells[1].Value = fileInfo.Name;
+                dgvr.Cells[1].Value = dir.Name;
                 dgvr.Cells[1].Tag = dgvr.Cells[1].Value;
                 // The row Tag holds the folder's full path. Every later load builds its paths from
                 // it.
-                dgvr.Tag = fileInfo.FullName;
+                dgvr.Tag = dir.FullName;
                 dgvFileList.Rows.Add(dgvr);
                 index++;
             }
@@ -310,7 +310,7 @@ namespace TOFMS.UIApp.BussinessControl
                 int fileIndex = index / 100;//实际序列为fileIndex+1
                 // selectedIndex remembers which spectrum file is loaded, so moving within the same
                 // block of 100 does not reread the file. ResetUI sets it to -1 to force a reload.
-                if (!(selectedIndex == fileIndex))
+                if (selectedIndex != fileIndex)
                 {
                     GlobalManager.GetInstance().MassDatasList = new List<double[]>();
                     GlobalManager.GetInstance().MassDatasIndexList = new List<int[]>();
@@ -348,9 +348,9 @@ namespace TOFMS.UIApp.BussinessControl
                         }
                         double[] massList = GlobalManager.GetInstance().MassDatasList[massListIndex];
 
-                        double[] stringMzList = GlobalManager.GetInstance().TranslateFloatToDouble(mList);
+                        double[] mzList = GlobalManager.GetInstance().TranslateFloatToDouble(mList);
 
-                        massChart.ShowDatas(stringMzList, massList, massLabel, Color.Blue, true);
+                        massChart.ShowDatas(mzList, massList, massLabel, Color.Blue, true);
                     }
                 }
                 catch (Exception)
@@ -657,7 +657,7 @@ namespace TOFMS.UIApp.BussinessControl
                 (sender as myZedControl).Focus();
                 // The time of the clicked point becomes selectX, where the marker line is drawn on
                 // both time charts.
-                selectX = ((PointPairBase)(sender as myZedControl).NearestCurve[ICIndex]).X;
+                selectX = (sender as myZedControl).NearestCurve[ICIndex].X;
                 ShowExportMass(ICIndex);
                 DrawICIndexLine(ICIndex);
 
@@ -748,10 +748,9 @@ namespace TOFMS.UIApp.BussinessControl
                 //最大的点数
                 int imax = (sender as ZedGraphControl).GraphPane.CurveList[tvocLabel].Points.Count;
 
-                // 39 is the Right arrow key code and 37 is the Left arrow key code. As input keys they stay
-                // with the chart instead of moving the focus on.
-                e.IsInputKey = e.KeyValue == 37 || e.KeyValue == 39;
-                if (e.KeyValue == 39)
+                // As input keys the Left and Right arrows stay with the chart instead of moving the focus on.
+                e.IsInputKey = e.KeyCode == Keys.Left || e.KeyCode == Keys.Right;
+                if (e.KeyCode == Keys.Right)
                 {  //向右
                     if (ICIndex >= imax - 1)
                     {
@@ -760,7 +759,7 @@ namespace TOFMS.UIApp.BussinessControl
                     }
                     ICIndex += 1;
                 }
-                else if (e.KeyValue == 37)
+                else if (e.KeyCode == Keys.Left)
                 {
                     if (ICIndex <= 0)
                     {
@@ -772,11 +771,7 @@ namespace TOFMS.UIApp.BussinessControl
 
 
                 // sender is the chart itself, a myZedControl, which holds NearestCurve.
-                selectX = ((PointPairBase)
-
-                    (((myZedControl)sender).NearestCurve[ICIndex]))
-
-                      .X;
+                selectX = ((myZedControl)sender).NearestCurve[ICIndex].X;
                 ShowExportMass(ICIndex);
                 DrawICIndexLine(ICIndex);
             }
@@ -1021,7 +1016,6 @@ namespace TOFMS.UIApp.BussinessControl
             }
             else
             {
-                double valueMax = 0;
                 string[] datetimes = File.ReadAllLines(datetimePath);
 
                 foreach (var item in datetimes)
@@ -1035,8 +1029,7 @@ namespace TOFMS.UIApp.BussinessControl
                     {
                         DateTime dt = DateTime.Parse(item);
                         XDate xdate = new XDate(dt);
-                        valueMax = xdate.XLDate;
-                        xList.Add(valueMax);
+                        xList.Add(xdate.XLDate);
                     }
                     catch (Exception)
                     {
@@ -1096,7 +1089,7 @@ namespace TOFMS.UIApp.BussinessControl
                 fileName = sd.FileNames[0];
 
 
-                int colcount = 0;
+                int rowCount = 0;
                 List<string> colnames = new List<string>();
 
                 foreach (var item in factorDic)
@@ -1107,13 +1100,13 @@ namespace TOFMS.UIApp.BussinessControl
                         content += item.Key.PadRight(20);
                         // The row count is taken from the longest exported factor. Shorter factors
                         // are padded with blanks in the loop below.
-                        colcount = Math.Max(colcount, GlobalManager.GetInstance().NodeValueListDic[item.Key].Count);
+                        rowCount = Math.Max(rowCount, GlobalManager.GetInstance().NodeValueListDic[item.Key].Count);
                         colnames.Add(item.Key);
                     }
                 }
                 fileContent += content + "\r\n";
 
-                for (int i = 0; i < colcount; i++)
+                for (int i = 0; i < rowCount; i++)
                 {
                     content = string.Empty;
                     foreach (var item in colnames)
@@ -1272,7 +1265,7 @@ namespace TOFMS.UIApp.BussinessControl
                 try
                 {
                     //颜色
-                    string color = ((BaseNode)vn).GetPropertyValue("color");
+                    string color = vn.GetPropertyValue("color");
                     string[] colorstrs = color.Split(',');
 
                     // The color property is expected as four comma-separated integers in alpha,
@@ -1291,7 +1284,7 @@ namespace TOFMS.UIApp.BussinessControl
                     molecular = item1.molecular,
                     name = item1.name,
                     statue = item1.statue,
-                    type = ((BaseNode)vn).GetPropertyValue("class"),
+                    type = vn.GetPropertyValue("class"),
                     color = tagColor,
                     vnode = vn
                 };

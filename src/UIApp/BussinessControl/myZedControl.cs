@@ -47,11 +47,11 @@ namespace TOFMS.UIApp.BussinessControl
         #endregion
 
         #region 成员变量
-        private double m_mosueClic_xValue = -1;
-        private double m_mosueClic_yValue = -1;
+        private double m_mouseClick_xValue = -1;
+        private double m_mouseClick_yValue = -1;
 
-        private int m_mosueClick_XLocation = -1;
-        private int m_mosueClick_YLocation = -1;
+        private int m_mouseClick_XLocation = -1;
+        private int m_mouseClick_YLocation = -1;
 
         public CurveItem NearestCurve = null;
         public int NearestIndex = 0;
@@ -109,16 +109,16 @@ namespace TOFMS.UIApp.BussinessControl
 
         private bool ZedControl_MouseDownEvent(ZedGraphControl sender, MouseEventArgs e)
         {
-            m_mosueClick_XLocation = e.X;
-            m_mosueClick_YLocation = e.Y;
+            m_mouseClick_XLocation = e.X;
+            m_mouseClick_YLocation = e.Y;
             // Pixel to data conversion. Screen Y is measured from the top, so the fraction is
             // taken from Max. With Rect.Top 20, Height 200, Y from 0 to 1000 and e.Y 70, the
             // fraction is 50 / 200 × 1000 = 250, giving 750.
-            m_mosueClic_xValue = GraphPane.XAxis.Scale.Min + (e.X - GraphPane.Chart.Rect.Left) /
+            m_mouseClick_xValue = GraphPane.XAxis.Scale.Min + (e.X - GraphPane.Chart.Rect.Left) /
                                  GraphPane.Chart.Rect.Width * (GraphPane.XAxis.Scale.Max - GraphPane.XAxis.Scale.Min);
-            m_mosueClic_yValue = (e.Y - GraphPane.Chart.Rect.Top) / GraphPane.Chart.Rect.Height *
+            m_mouseClick_yValue = (e.Y - GraphPane.Chart.Rect.Top) / GraphPane.Chart.Rect.Height *
                                  (GraphPane.YAxis.Scale.Max - GraphPane.YAxis.Scale.Min);
-            m_mosueClic_yValue = GraphPane.YAxis.Scale.Max - m_mosueClic_yValue;
+            m_mouseClick_yValue = GraphPane.YAxis.Scale.Max - m_mouseClick_yValue;
             if (e.Button == MouseButtons.Left)
             {
                 mouseDown = true;
@@ -144,11 +144,7 @@ namespace TOFMS.UIApp.BussinessControl
 
             // Returning true tells ZedGraph the press was handled, so its own zoom and pan do not
             // start while drawing an arrow.
-            if (ZedControl.Cursor == Cursors.Arrow)
-            {
-                return true;
-            }
-            return false;
+            return ZedControl.Cursor == Cursors.Arrow;
         }
 
         private bool ZedControl_MouseMoveEvent(ZedGraphControl sender, MouseEventArgs e)
@@ -177,8 +173,8 @@ namespace TOFMS.UIApp.BussinessControl
                     // throws, the exception is swallowed, and the handler then returns false.
                     CurveItem curve = GraphPane.CurveList[lineLabel];
 
-                    (curve.Points[1] as PointPairBase).X = m_xValue;
-                    (curve.Points[1] as PointPairBase).Y = m_yValue;
+                    curve.Points[1].X = m_xValue;
+                    curve.Points[1].Y = m_yValue;
                     ZedControl.Cursor = Cursors.Arrow;
                     ZedControl.Refresh();
                     result = true;
@@ -439,8 +435,8 @@ namespace TOFMS.UIApp.BussinessControl
             // tvoc.txt has to exist under ZHPath or nothing is written. Each non-empty line needs
             // at least three comma-separated fields, and fields 1 and 2 are attached to result row
             // i by line order.
-            string pulspath = ZHPath + "tvoc.txt";
-            if (!File.Exists(pulspath))
+            string tvocPath = ZHPath + "tvoc.txt";
+            if (!File.Exists(tvocPath))
                 return;
             try
             {
@@ -482,7 +478,7 @@ namespace TOFMS.UIApp.BussinessControl
                 // per curve label.
                 string zhpath = ZHPath + "\\" + DateTime.Now.ToString("yyyyMMddHHmmss");
                 FileOperateHelper.FolderCreate(zhpath);
-                string[] lines = File.ReadAllLines(pulspath);
+                string[] lines = File.ReadAllLines(tvocPath);
                 List<string> idcodes = new List<string>();
                 foreach (string item in lines)
                 {
@@ -565,7 +561,7 @@ namespace TOFMS.UIApp.BussinessControl
         /// <param name="Max"></param>
         /// <param name="Min"></param>
         /// <param name="axis"></param>
-        public void SetAxisScalePro(double Max, double Min, Axis axis, float fontsiez = 15)
+        public void SetAxisScalePro(double Max, double Min, Axis axis, float fontsize = 15)
         {
             // A Max of zero or below leaves the current maximum as it is, while Min is always set.
             if (Max > 0)
@@ -579,7 +575,7 @@ namespace TOFMS.UIApp.BussinessControl
                 axis.Scale.MinorStep = Max / 5.0;
             }
             axis.Scale.FontSpec.Family = "宋体";
-            axis.Scale.FontSpec.Size = fontsiez;
+            axis.Scale.FontSpec.Size = fontsize;
             // Automatic steps are switched on after the steps above are set, and AxisChange then
             // recalculates them.
             axis.Scale.MajorStepAuto = true;
@@ -919,7 +915,7 @@ namespace TOFMS.UIApp.BussinessControl
         {
             // The note goes at the data position of the last mouse press, stored in axis scale
             // units so it moves with zoom.
-            AddText(textBox1.Text, m_mosueClic_xValue, m_mosueClic_yValue, CoordType.AxisXYScale, AlignH.Center,
+            AddText(textBox1.Text, m_mouseClick_xValue, m_mouseClick_yValue, CoordType.AxisXYScale, AlignH.Center,
                     AlignV.Center, Color.Red);
             RefreshZedControl();
             textBox1.Text = string.Empty;
@@ -971,7 +967,7 @@ namespace TOFMS.UIApp.BussinessControl
                     lform.Show();
                     break;
                 case "标注":
-                    panel1.Location = new Point(m_mosueClick_XLocation, m_mosueClick_YLocation);
+                    panel1.Location = new Point(m_mouseClick_XLocation, m_mouseClick_YLocation);
                     panel1.Visible = true;
                     textBox1.Focus();
                     break;
