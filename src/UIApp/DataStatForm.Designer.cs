@@ -59,8 +59,8 @@ namespace TOFMS.UIApp
             this.btnRegulate = new System.Windows.Forms.Button();
             this.dgvList = new System.Windows.Forms.DataGridView();
             this.colIndex = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.colDateTime = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.colExport = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colDensity = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.refersh_timer = new System.Windows.Forms.Timer(this.components);
             this.logoutTimer = new System.Windows.Forms.Timer(this.components);
@@ -382,8 +382,8 @@ namespace TOFMS.UIApp
             this.dgvList.ColumnHeadersHeight = 25;
             this.dgvList.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.colIndex,
-            this.colDateTime,
-            this.colExport,
+            this.colName,
+            this.colDensity,
             this.Column1});
             dataGridViewCellStyle5.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle5.BackColor = System.Drawing.SystemColors.Window;
@@ -428,26 +428,26 @@ namespace TOFMS.UIApp
             this.colIndex.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.colIndex.Width = 40;
             //
-            // colDateTime
+            // colName
             //
-            this.colDateTime.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
+            this.colName.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
             dataGridViewCellStyle6.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-            this.colDateTime.DefaultCellStyle = dataGridViewCellStyle6;
-            this.colDateTime.FillWeight = 100.1846F;
-            this.colDateTime.HeaderText = "名称";
-            this.colDateTime.Name = "colDateTime";
-            this.colDateTime.ReadOnly = true;
-            this.colDateTime.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.colName.DefaultCellStyle = dataGridViewCellStyle6;
+            this.colName.FillWeight = 100.1846F;
+            this.colName.HeaderText = "名称";
+            this.colName.Name = "colName";
+            this.colName.ReadOnly = true;
+            this.colName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             //
-            // colExport
+            // colDensity
             //
-            this.colExport.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-            this.colExport.HeaderText = "浓度（ppb）";
-            this.colExport.Name = "colExport";
-            this.colExport.ReadOnly = true;
-            this.colExport.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            this.colExport.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colExport.Width = 120;
+            this.colDensity.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
+            this.colDensity.HeaderText = "浓度（ppb）";
+            this.colDensity.Name = "colDensity";
+            this.colDensity.ReadOnly = true;
+            this.colDensity.Resizable = System.Windows.Forms.DataGridViewTriState.True;
+            this.colDensity.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.colDensity.Width = 120;
             //
             // Column1
             //

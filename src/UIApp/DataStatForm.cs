@@ -75,7 +75,7 @@ namespace TOFMS.UIApp
 
         private string datetime = string.Empty;
 
-        private bool mosuedown = false;
+        private bool isMouseDown = false;
 
         private int lastX = -1;
         private int lastY = -1;
@@ -85,9 +85,9 @@ namespace TOFMS.UIApp
 
         private DataGridViewTextBoxColumn colIndex;
 
-        private DataGridViewTextBoxColumn colDateTime;
+        private DataGridViewTextBoxColumn colName;
 
-        private DataGridViewTextBoxColumn colExport;
+        private DataGridViewTextBoxColumn colDensity;
 
         private DataGridViewTextBoxColumn Column1;
 
@@ -155,7 +155,7 @@ namespace TOFMS.UIApp
             //走航车特殊处理
             InitColor();
             Util.InitControls(this);
-            UserManager.GetInstance().UserChangedEvent += MainChartForm_UserChangedEvent;
+            UserManager.GetInstance().UserChangedEvent += UserManager_UserChangedEvent;
         }
 
         /// <summary>
@@ -165,12 +165,12 @@ namespace TOFMS.UIApp
         /// <param name="e"></param>
         private void dgvList_MouseDown(object sender, MouseEventArgs e)
         {
-            mosuedown = true;
+            isMouseDown = true;
         }
 
         private void dgvList_MouseUp(object sender, MouseEventArgs e)
         {
-            mosuedown = false;
+            isMouseDown = false;
             dgvList.Cursor = Cursors.Default;
         }
 
@@ -181,7 +181,7 @@ namespace TOFMS.UIApp
             if (e.Y < offset || e.Y > dgvList.Height - offset)
             {
                 dgvList.Cursor = Cursors.SizeNS;
-                if (mosuedown)
+                if (isMouseDown)
                 {
                     //往下拉
                     if (e.Y > dgvList.Height / 2)
@@ -208,7 +208,7 @@ namespace TOFMS.UIApp
             else
             {
                 dgvList.Cursor = Cursors.Default;
-                if (mosuedown)
+                if (isMouseDown)
                 {
                     dgvList.Cursor = Cursors.SizeAll;
                     // While moving, lastX and lastY stay at the grab point. The control follows
@@ -505,7 +505,7 @@ namespace TOFMS.UIApp
         /// </summary>
         /// <param name="oldUser">旧用户</param>
         /// <param name="newUser">新用户</param>
-        private void MainChartForm_UserChangedEvent(User oldUser, User newUser)
+        private void UserManager_UserChangedEvent(User oldUser, User newUser)
         {
             // The only place the idle-logout countdown is restarted.
             oldTick = DateTime.Now.Ticks;
@@ -528,10 +528,9 @@ namespace TOFMS.UIApp
             catch
             {
             }
-            // AutoLogoutTime is in minutes and one minute is 60 × 10,000,000 ticks. The long
-            // literal keeps the product out of int range: the default 180 minutes gives
-            // 108,000,000,000 ticks.
-            long timeSet_tick = timeSet * 60 * 10000000L;
+            // AutoLogoutTime is in minutes. TicksPerSecond is a long, which keeps the product out of
+            // int range: the default 180 minutes gives 108,000,000,000 ticks.
+            long timeSet_tick = timeSet * 60 * TimeSpan.TicksPerSecond;
             // oldTick is reset only in the user-changed handler, so this measures time since the
             // last user switch, not since the last input.
             if ((DateTime.Now.Ticks - oldTick) >= timeSet_tick)
@@ -757,7 +756,6 @@ namespace TOFMS.UIApp
             this.massChart.ClearTexts();
             DateTime now = DateTime.Now;
             double xTime = new XDate(now).XLDate;
-            string outstr = string.Empty;
             var unit = VarConfig.GetValue("Unit");
 
             foreach (CurveItem item in densityChart.GraphPane.CurveList)
@@ -903,7 +901,6 @@ namespace TOFMS.UIApp
                         dgvList.Rows[i - 1].Visible = true;
                         try
                         {
-                            double valve = 0;
                             ValueNode dnode = GlobalManager.GetInstance().ReturnValueNodeByName(item.name);
                             string signconcen = dnode.GetPropertyValue("valve");
                             if (!string.IsNullOrEmpty(signconcen))

@@ -47,8 +47,8 @@ namespace TOFMS.UIApp.BussinessControl
             this.panel1 = new System.Windows.Forms.Panel();
             this.dgvList = new System.Windows.Forms.DataGridView();
             this.colIndex = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.colDateTime = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.colExport = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colDensity = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.tsmItem_SavaData = new System.Windows.Forms.ToolStripMenuItem();
             this.massChart = new TOFMS.UIApp.BussinessControl.myZedControl();
@@ -329,8 +329,8 @@ namespace TOFMS.UIApp.BussinessControl
             this.dgvList.ColumnHeadersHeight = 25;
             this.dgvList.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.colIndex,
-            this.colDateTime,
-            this.colExport});
+            this.colName,
+            this.colDensity});
             this.dgvList.ContextMenuStrip = this.contextMenuStrip1;
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Window;
@@ -368,27 +368,27 @@ namespace TOFMS.UIApp.BussinessControl
             this.colIndex.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.colIndex.Width = 40;
             // 
-            // colDateTime
+            // colName
             // 
-            this.colDateTime.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
+            this.colName.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             dataGridViewCellStyle4.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-            this.colDateTime.DefaultCellStyle = dataGridViewCellStyle4;
-            this.colDateTime.FillWeight = 100.1846F;
-            this.colDateTime.HeaderText = "名称";
-            this.colDateTime.Name = "colDateTime";
-            this.colDateTime.ReadOnly = true;
-            this.colDateTime.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colDateTime.Width = 95;
+            this.colName.DefaultCellStyle = dataGridViewCellStyle4;
+            this.colName.FillWeight = 100.1846F;
+            this.colName.HeaderText = "名称";
+            this.colName.Name = "colName";
+            this.colName.ReadOnly = true;
+            this.colName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.colName.Width = 95;
             // 
-            // colExport
+            // colDensity
             // 
-            this.colExport.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-            this.colExport.HeaderText = "浓度（ppb）";
-            this.colExport.Name = "colExport";
-            this.colExport.ReadOnly = true;
-            this.colExport.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            this.colExport.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colExport.Width = 104;
+            this.colDensity.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
+            this.colDensity.HeaderText = "浓度（ppb）";
+            this.colDensity.Name = "colDensity";
+            this.colDensity.ReadOnly = true;
+            this.colDensity.Resizable = System.Windows.Forms.DataGridViewTriState.True;
+            this.colDensity.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.colDensity.Width = 104;
             // 
             // contextMenuStrip1
             // 
@@ -572,8 +572,8 @@ namespace TOFMS.UIApp.BussinessControl
         private System.Windows.Forms.Button btnCalibrator;
         private System.Windows.Forms.DataGridView dgvList;
         private System.Windows.Forms.DataGridViewTextBoxColumn colIndex;
-        private System.Windows.Forms.DataGridViewTextBoxColumn colDateTime;
-        private System.Windows.Forms.DataGridViewTextBoxColumn colExport;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colDensity;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Button btnExport1;
         private System.Windows.Forms.Button btn_PLJZ;
