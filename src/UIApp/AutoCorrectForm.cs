@@ -107,11 +107,11 @@ namespace TOFMS.UIApp
 
         private void cmbName_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string text = this.cmbName.Text;
+            string gasName = this.cmbName.Text;
             // A gas that has never been saved gets a default 14-step ladder matching gp1 to gp14.
             // It is added to the dictionary at once, so a later Save writes it even if it was only
             // browsed.
-            if (!this.acpDic.ContainsKey(text))
+            if (!this.acpDic.ContainsKey(gasName))
             {
                 this.acp = new AutoCorrectParams
                 {
@@ -119,7 +119,7 @@ namespace TOFMS.UIApp
                     channelNo = Math.Max(this.cmbChannel.SelectedIndex, 0) + 1,
                     gradsParamList = new List<GradsParam>(),
                     isUsed = this.cbUsed.Checked,
-                    name = text,
+                    name = gasName,
                     nodeNameList = new List<string>()
                 };
 
@@ -140,9 +140,9 @@ namespace TOFMS.UIApp
                 acp.gradsParamList.Add(new GradsParam() { flow = 8, time = 20, grad = 1 });
                 acp.gradsParamList.Add(new GradsParam() { flow = 10, time = 20, grad = 0.5 });
 
-                this.acpDic.Add(text, this.acp);
+                this.acpDic.Add(gasName, this.acp);
             }
-            this.acp = this.acpDic[text];
+            this.acp = this.acpDic[gasName];
             // Batch and channel are stored 1-based, while combo indices are 0-based. Setting them
             // re-enters their handlers, which write the same value back to acp.
             this.cmbBatch.SelectedIndex = this.acp.batchNo - 1;
@@ -346,7 +346,7 @@ namespace TOFMS.UIApp
                         {
                             var path = info.FullName + "\\浓度信息\\VOC\\" + kv.Key + ".txt";
                             string[] allLines = File.ReadAllLines(path);
-                            int num = 0;
+                            int readCount = 0;
                             double allConcen = 0;
                             for (int i = allLines.Length - 1; i >= 0; i--)
                             {
@@ -357,8 +357,8 @@ namespace TOFMS.UIApp
                                 }
                                 string[] arr = line.Split(',');
                                 allConcen += double.Parse(arr[3]);
-                                num++;
-                                if (num == 10)
+                                readCount++;
+                                if (readCount == 10)
                                     break;
                             }
                             // yList and xList are added together, so they stay aligned by index. A
@@ -366,7 +366,7 @@ namespace TOFMS.UIApp
                             // concentration for all remaining factors of this folder.
                             kv.Value.yList.Add(concen);
                             var index = acpDic[dirInfo.Name].nodeNameList.IndexOf(kv.Key);
-                            kv.Value.xList.Add(allConcen / num);
+                            kv.Value.xList.Add(allConcen / readCount);
                         }
                     }
                     catch (Exception ex)

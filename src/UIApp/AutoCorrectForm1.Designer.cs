@@ -384,7 +384,7 @@ namespace TOFMS.UIApp
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "检出限计算";
-            this.Load += new System.EventHandler(this.AutoCorrectForm_Load);
+            this.Load += new System.EventHandler(this.AutoCorrectForm1_Load);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             this.panel2.ResumeLayout(false);

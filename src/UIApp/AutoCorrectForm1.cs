@@ -46,7 +46,7 @@ namespace TOFMS.UIApp
             InitializeComponent();
         }
 
-        private void AutoCorrectForm_Load(object sender, EventArgs e)
+        private void AutoCorrectForm1_Load(object sender, EventArgs e)
         {
             try
             {
@@ -205,10 +205,10 @@ namespace TOFMS.UIApp
 
         private void button1_Click(object sender, EventArgs e)
         {
-            AutoCalculateParam acp1 = new AutoCalculateParam();
-            if (acp1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            AutoCalculateParam folderForm = new AutoCalculateParam();
+            if (folderForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                DirectoryInfo dirInfo = new DirectoryInfo(acp1.AutoCalculateParamPath);
+                DirectoryInfo dirInfo = new DirectoryInfo(folderForm.AutoCalculateParamPath);
                 // Results are cleared so each calculation shows only the folder chosen this time.
                 dlDic.Clear();
                 // If the chosen folder is itself named after a group, it is calculated directly.
@@ -288,8 +288,8 @@ namespace TOFMS.UIApp
             {
                 // Each folder name is parsed as the concentration. A name that is not a number,
                 // and values of zero or below, are skipped.
-                double fst;
-                if(!double.TryParse(info.Name, out fst) || fst <= 0)
+                double concentration;
+                if(!double.TryParse(info.Name, out concentration) || concentration <= 0)
                     continue;
                 foreach (var kv in dlDic)
                 {
@@ -300,18 +300,18 @@ namespace TOFMS.UIApp
                         string path = info.FullName + "\\浓度信息\\VOC\\" + kv.Key + ".txt";
                         if (!File.Exists(path))
                             continue;
-                        string[] valueArry = File.ReadAllLines(path);
-                        DetectionLimit dl = new DetectionLimit() { tn = cmbN.SelectedItem as TN, value = fst };
+                        string[] lines = File.ReadAllLines(path);
+                        DetectionLimit dl = new DetectionLimit() { tn = cmbN.SelectedItem as TN, value = concentration };
                         double aver = 0;
                         // The file is read from the end, so the newest n non-empty lines are used.
                         // Only the first comma-separated field of each line is taken.
-                        for (int i = valueArry.Length - 1;i >= 0;i--)
+                        for (int i = lines.Length - 1;i >= 0;i--)
                         {
-                            string rvalue = valueArry[i];
-                            if (string.IsNullOrEmpty(rvalue))
+                            string line = lines[i];
+                            if (string.IsNullOrEmpty(line))
                                 continue;
-                            string[] item = rvalue.Split(',');
-                            double value = double.Parse(item[0]);
+                            string[] fields = line.Split(',');
+                            double value = double.Parse(fields[0]);
                             dl.values.Add(value);
                             aver += value;
                             if (dl.values.Count >= dl.tn.n)
@@ -320,10 +320,10 @@ namespace TOFMS.UIApp
                             }
                         }
                         aver /= dl.values.Count;
-                        double reVal = Fpi.Util.MathUtil.MathTool.Warp(dl.values.ToArray());
+                        double stdDev = Fpi.Util.MathUtil.MathTool.Warp(dl.values.ToArray());
                         // MDL is the result of Warp on the values multiplied by the t value. For
                         // example, Warp 0.1 with n=7 gives 0.1 × 3.143 = 0.3143.
-                        dl.MDL = reVal * dl.tn.tn;
+                        dl.MDL = stdDev * dl.tn.tn;
                         // multiple is the average divided by MDL. For example, an average of 1.0
                         // with MDL 0.3143 gives about 3.18.
                         dl.multiple = aver /dl.MDL;

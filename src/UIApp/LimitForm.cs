@@ -76,7 +76,7 @@ namespace TOFMS.UIApp
             double peakAvg = 0;//平均信号峰面积
             avgPeakValueDic = new Dictionary<string, double>();//平均信号峰面积
             avgNoice =0;
-            int index = 0;//计数器
+            int rowCount = 0;
             List<string> peakkeyList = new List<string>();//存储峰面积codeList
             foreach (var item in this.Controls)
             {
@@ -84,7 +84,7 @@ namespace TOFMS.UIApp
                 if (control == null) continue;
                 peakAvg += control.PeakValue;
                 avgNoice += control.NoiceValue;
-                index++;
+                rowCount++;
                 foreach (var pc in control.PeakValueDic)
                 {
                     if (avgPeakValueDic.ContainsKey(pc.Key))
@@ -102,9 +102,9 @@ namespace TOFMS.UIApp
             }
             // With no rows this returns before dividing by zero. avgPeakValueDic stays empty and
             // avgNoice stays 0.
-            if (index == 0) return;
-            peakAvg = peakAvg / index;//平均信号峰面积
-            avgNoice = avgNoice / index;
+            if (rowCount == 0) return;
+            peakAvg = peakAvg / rowCount;//平均信号峰面积
+            avgNoice = avgNoice / rowCount;
           
             double limit = 150 * avgNoice / peakAvg;
             // NumericUpDown accepts 0 to 100000, and the setter throws outside that range. A zero

@@ -24,7 +24,7 @@ namespace TOFMS.UIApp
             if (GlobalManager.QuestionMessage("是否批量校准？") != DialogResult.Yes) return;
             // Both calibration buttons use this handler. The parent group box decides the range,
             // and its name ending in "_l" selects the low-range properties.
-            Control f = (sender as Control).Parent;
+            Control groupBox = (sender as Control).Parent;
             string failed = string.Empty;
             foreach (string nodeName in nodeList)
             {
@@ -32,7 +32,7 @@ namespace TOFMS.UIApp
 				yList.Clear();
                 // Y values are read in Controls order, which is the order the boxes were added,
                 // not their position on screen.
-                foreach (Control control in f.Controls)
+                foreach (Control control in groupBox.Controls)
                 {
                     CurveCalBox1 ccb = control as CurveCalBox1;
                     if (ccb == null) continue;
@@ -41,7 +41,7 @@ namespace TOFMS.UIApp
                 ValueNode node = GlobalManager.GetInstance().ReturnValueNodeByName(nodeName);
                 if (node != null)
                 {
-                    foreach (Control control in f.Controls)
+                    foreach (Control control in groupBox.Controls)
                     {
                         CurveCalBox1 ccb = control as CurveCalBox1;
                         if (ccb == null) continue;
@@ -83,20 +83,20 @@ namespace TOFMS.UIApp
                                 fitY.Add(yList[i] * unit);
                                 fitX.Add(xList[i]);
                             }
-                            double[] abc = MathTool.MLR(1, fitX.ToArray(), fitY.ToArray());
+                            double[] ab = MathTool.MLR(1, fitX.ToArray(), fitY.ToArray());
                             double r = GlobalManager.GetInstance().CalculateRelativeCoefficient(fitX.ToArray(), fitY.ToArray());
                             node.SetProperty("fd", "fd");
                             string postfix = "_l";
-                            // With abc[0] stored as a and abc[1] as b, this is the peak at which
+                            // With ab[0] stored as a and ab[1] as b, this is the peak at which
                             // the fitted line reaches peaklimit. Example: unit 2, a 0.5, b 10
                             // gives (40 - 10) / 0.5 = 60. A zero slope yields an infinite double
                             // here rather than an exception, and the value is stored only when
                             // both coefficients are non-zero.
-                            double fdPeak = (peaklimit - abc[1]) / abc[0];
-                            if (f.Name.EndsWith("_l"))
+                            double fdPeak = (peaklimit - ab[1]) / ab[0];
+                            if (groupBox.Name.EndsWith("_l"))
                             {
                                 postfix = "_l";
-                                if (abc[0] != 0 && abc[1] != 0)
+                                if (ab[0] != 0 && ab[1] != 0)
                                 {
                                     node.SetProperty("fdPeak_l", fdPeak.ToString());
                                 }
@@ -104,29 +104,28 @@ namespace TOFMS.UIApp
                             else
                             {
                                 postfix = "_h";
-                                if (abc[0] != 0 && abc[1] != 0)
+                                if (ab[0] != 0 && ab[1] != 0)
                                 {
                                     node.SetProperty("fdPeak_h", fdPeak.ToString());
                                 }
                             }
-                            node.SetProperty("a" + postfix, abc[0].ToString("F5"));
-                            node.SetProperty("b" + postfix, abc[1].ToString("F5"));
+                            node.SetProperty("a" + postfix, ab[0].ToString("F5"));
+                            node.SetProperty("b" + postfix, ab[1].ToString("F5"));
                             node.SetProperty("r" + postfix, r.ToString("F5"));
 
-                            string address = Application.StartupPath + "\\NDJZXS\\";
-                            address = Application.StartupPath + "\\NDJZXS\\" + node.name.Replace(".", "") + postfix + "\\";
+                            string address = Application.StartupPath + "\\NDJZXS\\" + node.name.Replace(".", "") + postfix + "\\";
                             if (!Directory.Exists(address))
                                 Directory.CreateDirectory(address);
                             // The name is precise only to the second, so two fits of one substance
                             // within the same second write to the same file.
-                            string s = DateTime.Now.ToString("yyyyMMddHHmmss") + ".txt";
-                            string f1 = string.Empty;
+                            string fileName = DateTime.Now.ToString("yyyyMMddHHmmss") + ".txt";
+                            string pointsText = string.Empty;
                             for (int i = 0; i < yList.Count; i++)
                             {
-                                f1 += string.Format("{0} {1}\r\n", xList[i], yList[i]);
+                                pointsText += string.Format("{0} {1}\r\n", xList[i], yList[i]);
                             }
-                            File.WriteAllText(address + s, f1);
-                            node.SetProperty("cstring" + postfix, f1);
+                            File.WriteAllText(address + fileName, pointsText);
+                            node.SetProperty("cstring" + postfix, pointsText);
                         }
                         catch (Exception ex)
                         {
@@ -140,7 +139,7 @@ namespace TOFMS.UIApp
             {
                 GlobalManager.InfoMessage("以下物质校准失败：" + failed);
             }
-            else if (f.Name.EndsWith("_l"))
+            else if (groupBox.Name.EndsWith("_l"))
             {
                 GlobalManager.InfoMessage("所选物质低浓度校准完成");
             }
@@ -164,14 +163,14 @@ namespace TOFMS.UIApp
 			ccb.LabName = string.Format("浓度{0}:", control.Controls.Count - 1);
 			int left = 20;
 			int top = 0;
-			foreach (Control control2 in control.Controls)
+			foreach (Control child in control.Controls)
 			{
-				if (control2 is CurveCalBox1)
+				if (child is CurveCalBox1)
 				{
 					// The new box goes below the lowest existing box.
-					if (top <= control2.Top)
+					if (top <= child.Top)
 					{
-						top = control2.Bottom;
+						top = child.Bottom;
 					}
 				}
 			}

@@ -49,19 +49,19 @@ namespace TOFMS.UIApp
 
                 // Only boxes 1 to 8 are listed here, so a ninth stored point falls into the catch
                 // below.
-                List<CurveCalBox2> routes = new List<CurveCalBox2>();
-                routes.Add(curveCalBox11);
-                routes.Add(curveCalBox12);
-                routes.Add(curveCalBox13);
-                routes.Add(curveCalBox14);
-                routes.Add(curveCalBox15);
-                routes.Add(curveCalBox16);
-                routes.Add(curveCalBox17);
-                routes.Add(curveCalBox18);
+                List<CurveCalBox2> boxes = new List<CurveCalBox2>();
+                boxes.Add(curveCalBox11);
+                boxes.Add(curveCalBox12);
+                boxes.Add(curveCalBox13);
+                boxes.Add(curveCalBox14);
+                boxes.Add(curveCalBox15);
+                boxes.Add(curveCalBox16);
+                boxes.Add(curveCalBox17);
+                boxes.Add(curveCalBox18);
                 for (int i = 0; i < xs.Length; i++)
                 {
-                    routes[i].X = double.Parse(xs[i]);
-                    routes[i].Y = double.Parse(ys[i]);
+                    boxes[i].X = double.Parse(xs[i]);
+                    boxes[i].Y = double.Parse(ys[i]);
 
                 }
             }
@@ -87,15 +87,15 @@ namespace TOFMS.UIApp
             yList = new List<double>();
             foreach (Control item in panel3.Controls)
             {
-                var route = item as CurveCalBox2;
-                if (route != null)
+                var box = item as CurveCalBox2;
+                if (box != null)
                 {
                     // A box at (0,0) counts as empty, so a real reading at the origin is never
                     // fitted.
-                    if (route.Y == 0 && route.X == 0)
+                    if (box.Y == 0 && box.X == 0)
                         continue;
-                    yList.Add(route.Y);
-                    xList.Add(route.X);
+                    yList.Add(box.Y);
+                    xList.Add(box.X);
                 }
             }
             ab = MathTool.MLR(1, xList.ToArray(), yList.ToArray());
