@@ -1049,7 +1049,7 @@ namespace TOFMS.UIApp
                 lng = GlobalManager.node057.GetValue();
                 if (lat > 0 && lng > 0)
                 {
-                    tofMap.ReferdhCar(lat.ToString(), lng.ToString());
+                    tofMap.RefreshCar(lat.ToString(), lng.ToString());
                 }
                 // -1 marks the first fix after start, when there is no previous point to measure
                 // from. Starting acquisition resets it to -1.

@@ -130,19 +130,19 @@ namespace TOFMS.UIApp
                 if (GlobalManager.GetInstance().CollectType == "0") return;
                 // Any unit other than "ppb" is treated as ug (1). The flag is also passed to the
                 // page as the last argument.
-                int index = VarConfig.GetValue("Unit") == "ppb" ? 0 : 1;//0 ppb 1 ug
-                string path = this.FileName + "_ppb_tvoc.txt";
-                if (index == 1) path = this.FileName + vocDi + "ug_tvoc.txt";
+                int unit = VarConfig.GetValue("Unit") == "ppb" ? 0 : 1;//0 ppb 1 ug
+                string path;
+                if (unit == 1) path = this.FileName + vocDi + "ug_tvoc.txt";
                 else path = FileName + vocDi + "ppb_tvoc.txt";
                 if (!System.IO.File.Exists(path)) return;
-                string json = System.IO.File.ReadAllText(path);
+                string text = System.IO.File.ReadAllText(path);
                 //去掉换行符  
-                json = json.Replace("\n", "");
+                text = text.Replace("\n", "");
                 // LF is stripped, then the text is split on CR. CRLF and bare-CR lines both end a
                 // record, but an LF-only file becomes a single record.
-                string[] spJson = json.Split('\r');
+                string[] records = text.Split('\r');
                 List<PointValue> list = new List<PointValue>();
-                foreach (var item in spJson)
+                foreach (var item in records)
                 {
                     if (string.IsNullOrEmpty(item))
                         continue;
@@ -170,17 +170,6 @@ namespace TOFMS.UIApp
                 string point2X = list[list.Count - 1].x;
                 string point2Y = list[list.Count - 1].y;
 
-
-
-                double point1X_D = 0;
-                double point1Y_D = 0;
-                double point2X_D = 0;
-                double point2Y_D = 0;
-
-                double.TryParse(point1X, out point1X_D);
-                double.TryParse(point1Y, out point1Y_D);
-                double.TryParse(point2X, out point2X_D);
-                double.TryParse(point2Y, out point2Y_D);
                 // An unparsable value is logged and totalValue stays 0.
                 for (int m = list.Count - 1; m < list.Count; m++)
                 {
@@ -197,7 +186,7 @@ namespace TOFMS.UIApp
                     }
                 }
 
-                string str = string.Format("Translate('{0}','{1}','{2}','{3}','{4}','{5}')", point1X, point1Y, point2X, point2Y, totalValue, index);
+                string str = string.Format("Translate('{0}','{1}','{2}','{3}','{4}','{5}')", point1X, point1Y, point2X, point2Y, totalValue, unit);
 
                 // Script errors come back in the returned task, which is not awaited, so they
                 // never reach this catch.
@@ -229,7 +218,7 @@ namespace TOFMS.UIApp
             }
         }
 
-        public void ReferdhCar(string x, string y)
+        public void RefreshCar(string x, string y)
         {
             try
             {
@@ -270,12 +259,12 @@ namespace TOFMS.UIApp
                 string path = FileName + vocDi + "ppb_tvoc.txt";
                 if (unit == 1) path = FileName + vocDi + "ug_tvoc.txt";
                 if (!System.IO.File.Exists(path)) return;
-                string json = System.IO.File.ReadAllText(path);
+                string text = System.IO.File.ReadAllText(path);
                 //去掉换行符  
-                json = json.Replace("\n", "");
-                string[] spJson = json.Split('\r');
+                text = text.Replace("\n", "");
+                string[] records = text.Split('\r');
                 List<PointValue> list = new List<PointValue>();
-                foreach (var item in spJson)
+                foreach (var item in records)
                 {
                     if (string.IsNullOrEmpty(item))
                         continue;
@@ -316,13 +305,13 @@ namespace TOFMS.UIApp
 
 
                 if (!System.IO.File.Exists(path)) return;
-                string json = System.IO.File.ReadAllText(path);
+                string text = System.IO.File.ReadAllText(path);
                 //去掉换行符  
-                json = json.Replace("\n", "");
-                string[] spJson = json.Split('\r');
+                text = text.Replace("\n", "");
+                string[] records = text.Split('\r');
 
                 string vocValue = string.Empty;
-                foreach (var item in spJson)
+                foreach (var item in records)
                 {
                     if (string.IsNullOrEmpty(item))
                     {

@@ -207,7 +207,7 @@ namespace TOFMS.UIApp.BussinessControl
             this.Name = "FilePahtForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "保存路径";
-            this.Load += new System.EventHandler(this.CollectParameterForm_Load);
+            this.Load += new System.EventHandler(this.FilePahtForm_Load);
             this.groupBox3.ResumeLayout(false);
             this.groupBox3.PerformLayout();
             this.ResumeLayout(false);

@@ -16,7 +16,7 @@ namespace TOFMS.UIApp.BussinessControl
             InitializeComponent();
         }
 
-        private void CollectParameterForm_Load(object sender, EventArgs e)
+        private void FilePahtForm_Load(object sender, EventArgs e)
         {
             txtSavePath.Text = VarConfig.GetValue("SavePath");
             // The Load event runs when the form is shown, so a name passed to SetTestName
@@ -31,9 +31,9 @@ namespace TOFMS.UIApp.BussinessControl
             cmbCollectType.SelectedIndex = 1;
         }
 
-        public void SetTestName(string textName)
+        public void SetTestName(string testName)
         {
-            this.txtTestName.Text = textName;
+            this.txtTestName.Text = testName;
         }
 
         private void btnSave_Click(object sender, EventArgs e)
@@ -54,7 +54,7 @@ namespace TOFMS.UIApp.BussinessControl
             // All three fields are checked as one string. When all are empty, validation is
             // skipped and empty values are saved.
             string filePath = txtTestName.Text + txtTestAddress.Text + txtOperator.Text;
-            filePath = filePath.Replace("\r\n", "").Replace("\r", "").Replace("\r", "").Replace("\n", "");
+            filePath = filePath.Replace("\r\n", "").Replace("\r", "").Replace("\n", "");
 
             if (filePath != "")
             {
