@@ -66,7 +66,7 @@ namespace TOFMS.UIApp
             this.curveCalBox1.Location = new System.Drawing.Point(20, 20);
             this.curveCalBox1.Name = "curveCalBox1";
             this.curveCalBox1.Y = 200;
-            this.curveCalBox1.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox1.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SelectEvent);
             this.curveCalBox1.DeleteEvent += new TOFMS.UIApp.CurveCalBox1.DeleteHandler(this.ccbox_DeleteEvent);
             // 
             // curveCalBox2
@@ -75,7 +75,7 @@ namespace TOFMS.UIApp
             this.curveCalBox2.Location = new System.Drawing.Point(20, 59);
             this.curveCalBox2.Name = "curveCalBox2";
             this.curveCalBox2.Y = 160;
-            this.curveCalBox2.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox2.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SelectEvent);
             this.curveCalBox2.DeleteEvent += new TOFMS.UIApp.CurveCalBox1.DeleteHandler(this.ccbox_DeleteEvent);
             // 
             // curveCalBox3
@@ -84,7 +84,7 @@ namespace TOFMS.UIApp
             this.curveCalBox3.Location = new System.Drawing.Point(20, 98);
             this.curveCalBox3.Name = "curveCalBox3";
             this.curveCalBox3.Y = 120;
-            this.curveCalBox3.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox3.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SelectEvent);
             this.curveCalBox3.DeleteEvent += new TOFMS.UIApp.CurveCalBox1.DeleteHandler(this.ccbox_DeleteEvent);
             // 
             // curveCalBox4
@@ -93,7 +93,7 @@ namespace TOFMS.UIApp
             this.curveCalBox4.Location = new System.Drawing.Point(20, 137);
             this.curveCalBox4.Name = "curveCalBox4";
             this.curveCalBox4.Y = 80;
-            this.curveCalBox4.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox4.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SelectEvent);
             this.curveCalBox4.DeleteEvent += new TOFMS.UIApp.CurveCalBox1.DeleteHandler(this.ccbox_DeleteEvent);
             // 
             // curveCalBox5
@@ -102,7 +102,7 @@ namespace TOFMS.UIApp
             this.curveCalBox5.Location = new System.Drawing.Point(20, 176);
             this.curveCalBox5.Name = "curveCalBox5";
             this.curveCalBox5.Y = 40;
-            this.curveCalBox5.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox5.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SelectEvent);
             this.curveCalBox5.DeleteEvent += new TOFMS.UIApp.CurveCalBox1.DeleteHandler(this.ccbox_DeleteEvent);
             // 
             // curveCalBox6
@@ -111,7 +111,7 @@ namespace TOFMS.UIApp
             this.curveCalBox6.Location = new System.Drawing.Point(20, 215);
             this.curveCalBox6.Name = "curveCalBox6";
             this.curveCalBox6.Y = 20;
-            this.curveCalBox6.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox6.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SelectEvent);
             this.curveCalBox6.DeleteEvent += new TOFMS.UIApp.CurveCalBox1.DeleteHandler(this.ccbox_DeleteEvent);
             // 
             // btnAdd

@@ -41,7 +41,7 @@ namespace TOFMS.UIApp
         /// <summary>
         /// The row takes the peaks of the current reading, less the blank.
         /// </summary>
-        private void ccbox_SeleteEvent(CurveCalBox1 ccb)
+        private void ccbox_SelectEvent(CurveCalBox1 ccb)
         {
             if (NodeValueList == null)
             {
@@ -65,7 +65,7 @@ namespace TOFMS.UIApp
             CurveCalBox1 ccb = new CurveCalBox1();
             ccb.LabName = string.Format("浓度{0}:", Rows.Count() + 1);
             ccb.Location = new Point(20, Rows.Select(row => row.Bottom).DefaultIfEmpty(20).Max());
-            ccb.SelectEvent += ccbox_SeleteEvent;
+            ccb.SelectEvent += ccbox_SelectEvent;
             ccb.DeleteEvent += ccbox_DeleteEvent;
             gbRows.Controls.Add(ccb);
         }

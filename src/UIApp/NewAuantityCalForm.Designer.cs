@@ -135,7 +135,7 @@ namespace TOFMS.UIApp
             this.curveCalBox11.Size = new System.Drawing.Size(316, 39);
             this.curveCalBox11.TabIndex = 0;
             this.curveCalBox11.Y = 200;
-            this.curveCalBox11.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox11.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SelectEvent);
 			this.curveCalBox11.DeleteEvent += new TOFMS.UIApp.CurveCalBox1.DeleteHandler(this.curveCalBox11_DeleteEvent);
             // 
             // curveCalBox12
@@ -146,7 +146,7 @@ namespace TOFMS.UIApp
             this.curveCalBox12.Size = new System.Drawing.Size(316, 39);
             this.curveCalBox12.TabIndex = 1;
             this.curveCalBox12.Y = 160;
-            this.curveCalBox12.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox12.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SelectEvent);
 			this.curveCalBox12.DeleteEvent += new TOFMS.UIApp.CurveCalBox1.DeleteHandler(this.curveCalBox11_DeleteEvent);
             // 
             // curveCalBox13
@@ -157,7 +157,7 @@ namespace TOFMS.UIApp
             this.curveCalBox13.Size = new System.Drawing.Size(316, 39);
             this.curveCalBox13.TabIndex = 2;
             this.curveCalBox13.Y = 120;
-            this.curveCalBox13.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox13.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SelectEvent);
 			this.curveCalBox13.DeleteEvent += new TOFMS.UIApp.CurveCalBox1.DeleteHandler(this.curveCalBox11_DeleteEvent);
             // 
             // curveCalBox14
@@ -168,7 +168,7 @@ namespace TOFMS.UIApp
             this.curveCalBox14.Size = new System.Drawing.Size(316, 39);
             this.curveCalBox14.TabIndex = 3;
             this.curveCalBox14.Y = 80;
-            this.curveCalBox14.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox14.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SelectEvent);
 			this.curveCalBox14.DeleteEvent += new TOFMS.UIApp.CurveCalBox1.DeleteHandler(this.curveCalBox11_DeleteEvent);
             // 
             // curveCalBox15
@@ -179,7 +179,7 @@ namespace TOFMS.UIApp
             this.curveCalBox15.Size = new System.Drawing.Size(316, 39);
             this.curveCalBox15.TabIndex = 4;
             this.curveCalBox15.Y = 40;
-            this.curveCalBox15.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox15.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SelectEvent);
 			this.curveCalBox15.DeleteEvent += new TOFMS.UIApp.CurveCalBox1.DeleteHandler(this.curveCalBox11_DeleteEvent);
             // 
             // curveCalBox16
@@ -190,7 +190,7 @@ namespace TOFMS.UIApp
             this.curveCalBox16.Size = new System.Drawing.Size(316, 39);
             this.curveCalBox16.TabIndex = 5;
             this.curveCalBox16.Y = 20;
-            this.curveCalBox16.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox16.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SelectEvent);
 			this.curveCalBox16.DeleteEvent += new TOFMS.UIApp.CurveCalBox1.DeleteHandler(this.curveCalBox11_DeleteEvent);
             // 
             // gb_l
@@ -220,7 +220,7 @@ namespace TOFMS.UIApp
             this.curveCalBox17.Size = new System.Drawing.Size(337, 39);
             this.curveCalBox17.TabIndex = 42;
             this.curveCalBox17.Y = 2;
-            this.curveCalBox17.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox17.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SelectEvent);
 			this.curveCalBox17.DeleteEvent += new TOFMS.UIApp.CurveCalBox1.DeleteHandler(this.curveCalBox11_DeleteEvent);
             // 
             // buttonNihe_l
@@ -253,7 +253,7 @@ namespace TOFMS.UIApp
             this.curveCalBox115.Size = new System.Drawing.Size(337, 39);
             this.curveCalBox115.TabIndex = 15;
             this.curveCalBox115.Y = 0;
-            this.curveCalBox115.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox115.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SelectEvent);
 			this.curveCalBox115.DeleteEvent += new TOFMS.UIApp.CurveCalBox1.DeleteHandler(this.curveCalBox11_DeleteEvent);
             // 
             // curveCalBox116
@@ -264,7 +264,7 @@ namespace TOFMS.UIApp
             this.curveCalBox116.Size = new System.Drawing.Size(337, 39);
             this.curveCalBox116.TabIndex = 14;
             this.curveCalBox116.Y = 5;
-            this.curveCalBox116.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox116.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SelectEvent);
 			this.curveCalBox116.DeleteEvent += new TOFMS.UIApp.CurveCalBox1.DeleteHandler(this.curveCalBox11_DeleteEvent);
             // 
             // curveCalBox117
@@ -275,7 +275,7 @@ namespace TOFMS.UIApp
             this.curveCalBox117.Size = new System.Drawing.Size(337, 39);
             this.curveCalBox117.TabIndex = 13;
             this.curveCalBox117.Y = 8;
-            this.curveCalBox117.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox117.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SelectEvent);
 			this.curveCalBox117.DeleteEvent += new TOFMS.UIApp.CurveCalBox1.DeleteHandler(this.curveCalBox11_DeleteEvent);
             // 
             // curveCalBox118
@@ -286,7 +286,7 @@ namespace TOFMS.UIApp
             this.curveCalBox118.Size = new System.Drawing.Size(337, 39);
             this.curveCalBox118.TabIndex = 12;
             this.curveCalBox118.Y = 12;
-            this.curveCalBox118.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox118.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SelectEvent);
 			this.curveCalBox118.DeleteEvent += new TOFMS.UIApp.CurveCalBox1.DeleteHandler(this.curveCalBox11_DeleteEvent);
             // 
             // curveCalBox119
@@ -297,7 +297,7 @@ namespace TOFMS.UIApp
             this.curveCalBox119.Size = new System.Drawing.Size(337, 39);
             this.curveCalBox119.TabIndex = 11;
             this.curveCalBox119.Y = 16;
-            this.curveCalBox119.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox119.SelectEvent += new TOFMS.UIApp.CurveCalBox1.SelectHandler(this.ccbox_SelectEvent);
 			this.curveCalBox119.DeleteEvent += new TOFMS.UIApp.CurveCalBox1.DeleteHandler(this.curveCalBox11_DeleteEvent);
             // 
             // curveCalBox120

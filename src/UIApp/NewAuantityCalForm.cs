@@ -175,12 +175,12 @@ namespace TOFMS.UIApp
 				}
 			}
 			ccb.Location = new Point(left, top);
-			ccb.SelectEvent += ccbox_SeleteEvent;
+			ccb.SelectEvent += ccbox_SelectEvent;
 			ccb.DeleteEvent += curveCalBox11_DeleteEvent;
 			control.Controls.Add(ccb);
 		}
 
-        private void ccbox_SeleteEvent(CurveCalBox1 ccb)
+        private void ccbox_SelectEvent(CurveCalBox1 ccb)
         {
             if (NodeValueList == null)
             {
@@ -199,7 +199,7 @@ namespace TOFMS.UIApp
                 if (ccb.Name == "curveCalBox16")
                 {
                     curveCalBox120.SetStateLblColor(Color.Red, "√");
-                    ccbox_SeleteEvent(curveCalBox120);
+                    ccbox_SelectEvent(curveCalBox120);
                     this.Refresh();
                 }
             }

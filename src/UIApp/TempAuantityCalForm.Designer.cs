@@ -254,7 +254,7 @@ namespace TOFMS.UIApp
             this.curveCalBox111.TabIndex = 10;
             this.curveCalBox111.X = 0;
             this.curveCalBox111.Y = 0;
-            this.curveCalBox111.SelectEvent += new TOFMS.UIApp.BussinessControl.CurveCalBox2.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox111.SelectEvent += new TOFMS.UIApp.BussinessControl.CurveCalBox2.SelectHandler(this.ccbox_SelectEvent);
             // 
             // curveCalBox110
             // 
@@ -266,7 +266,7 @@ namespace TOFMS.UIApp
             this.curveCalBox110.TabIndex = 9;
             this.curveCalBox110.X = 0;
             this.curveCalBox110.Y = 0;
-            this.curveCalBox110.SelectEvent += new TOFMS.UIApp.BussinessControl.CurveCalBox2.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox110.SelectEvent += new TOFMS.UIApp.BussinessControl.CurveCalBox2.SelectHandler(this.ccbox_SelectEvent);
             // 
             // curveCalBox19
             // 
@@ -278,7 +278,7 @@ namespace TOFMS.UIApp
             this.curveCalBox19.TabIndex = 8;
             this.curveCalBox19.X = 0;
             this.curveCalBox19.Y = 0;
-            this.curveCalBox19.SelectEvent += new TOFMS.UIApp.BussinessControl.CurveCalBox2.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox19.SelectEvent += new TOFMS.UIApp.BussinessControl.CurveCalBox2.SelectHandler(this.ccbox_SelectEvent);
             // 
             // curveCalBox18
             // 
@@ -290,7 +290,7 @@ namespace TOFMS.UIApp
             this.curveCalBox18.TabIndex = 7;
             this.curveCalBox18.X = 0;
             this.curveCalBox18.Y = 0;
-            this.curveCalBox18.SelectEvent += new TOFMS.UIApp.BussinessControl.CurveCalBox2.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox18.SelectEvent += new TOFMS.UIApp.BussinessControl.CurveCalBox2.SelectHandler(this.ccbox_SelectEvent);
             // 
             // curveCalBox17
             // 
@@ -302,7 +302,7 @@ namespace TOFMS.UIApp
             this.curveCalBox17.TabIndex = 6;
             this.curveCalBox17.X = 0;
             this.curveCalBox17.Y = 0;
-            this.curveCalBox17.SelectEvent += new TOFMS.UIApp.BussinessControl.CurveCalBox2.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox17.SelectEvent += new TOFMS.UIApp.BussinessControl.CurveCalBox2.SelectHandler(this.ccbox_SelectEvent);
             // 
             // curveCalBox16
             // 
@@ -314,7 +314,7 @@ namespace TOFMS.UIApp
             this.curveCalBox16.TabIndex = 5;
             this.curveCalBox16.X = 0;
             this.curveCalBox16.Y = 0;
-            this.curveCalBox16.SelectEvent += new TOFMS.UIApp.BussinessControl.CurveCalBox2.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox16.SelectEvent += new TOFMS.UIApp.BussinessControl.CurveCalBox2.SelectHandler(this.ccbox_SelectEvent);
             // 
             // curveCalBox15
             // 
@@ -326,7 +326,7 @@ namespace TOFMS.UIApp
             this.curveCalBox15.TabIndex = 4;
             this.curveCalBox15.X = 0;
             this.curveCalBox15.Y = 0;
-            this.curveCalBox15.SelectEvent += new TOFMS.UIApp.BussinessControl.CurveCalBox2.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox15.SelectEvent += new TOFMS.UIApp.BussinessControl.CurveCalBox2.SelectHandler(this.ccbox_SelectEvent);
             // 
             // curveCalBox14
             // 
@@ -338,7 +338,7 @@ namespace TOFMS.UIApp
             this.curveCalBox14.TabIndex = 3;
             this.curveCalBox14.X = 0;
             this.curveCalBox14.Y = 0;
-            this.curveCalBox14.SelectEvent += new TOFMS.UIApp.BussinessControl.CurveCalBox2.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox14.SelectEvent += new TOFMS.UIApp.BussinessControl.CurveCalBox2.SelectHandler(this.ccbox_SelectEvent);
             // 
             // curveCalBox13
             // 
@@ -350,7 +350,7 @@ namespace TOFMS.UIApp
             this.curveCalBox13.TabIndex = 2;
             this.curveCalBox13.X = 0;
             this.curveCalBox13.Y = 0;
-            this.curveCalBox13.SelectEvent += new TOFMS.UIApp.BussinessControl.CurveCalBox2.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox13.SelectEvent += new TOFMS.UIApp.BussinessControl.CurveCalBox2.SelectHandler(this.ccbox_SelectEvent);
             // 
             // curveCalBox12
             // 
@@ -362,7 +362,7 @@ namespace TOFMS.UIApp
             this.curveCalBox12.TabIndex = 1;
             this.curveCalBox12.X = 0;
             this.curveCalBox12.Y = 0;
-            this.curveCalBox12.SelectEvent += new TOFMS.UIApp.BussinessControl.CurveCalBox2.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox12.SelectEvent += new TOFMS.UIApp.BussinessControl.CurveCalBox2.SelectHandler(this.ccbox_SelectEvent);
             // 
             // curveCalBox11
             // 
@@ -374,7 +374,7 @@ namespace TOFMS.UIApp
             this.curveCalBox11.TabIndex = 0;
             this.curveCalBox11.X = 0;
             this.curveCalBox11.Y = 0;
-            this.curveCalBox11.SelectEvent += new TOFMS.UIApp.BussinessControl.CurveCalBox2.SelectHandler(this.ccbox_SeleteEvent);
+            this.curveCalBox11.SelectEvent += new TOFMS.UIApp.BussinessControl.CurveCalBox2.SelectHandler(this.ccbox_SelectEvent);
             // 
             // TempAuantityCalForm
             // 

@@ -75,7 +75,7 @@ namespace TOFMS.UIApp
         /// Copies the latest values the child window set into the clicked box. Both are 0 until
         /// set, and a box left at (0,0) is skipped by the fit.
         /// </summary>
-        private void ccbox_SeleteEvent(CurveCalBox2 ccb)
+        private void ccbox_SelectEvent(CurveCalBox2 ccb)
         {
             ccb.X = temp;
             ccb.Y = height;
