@@ -54,7 +54,7 @@ namespace TOFMS.Tests
             return Setup.Field<cefsharpControl>(form, "tofMap").ChromiumWebBrowser.Lines;
         }
 
-        private static T Text<T>(Form form, string name) where T : Control
+        private static T Named<T>(Form form, string name) where T : Control
         {
             return Modal.Find<T>(form).Single(c => c.Name == name);
         }
@@ -69,16 +69,16 @@ namespace TOFMS.Tests
                 Modal.Answer(form =>
                 {
                     Modal.Click(form, "确定");
-                    Text<TextBox>(form, "txtTestName").Text = "a*b";
+                    Named<TextBox>(form, "txtTestName").Text = "a*b";
                     Modal.Click(form, "确定");
                     foreach (string name in new[] { "txtTestName", "txtTestAddress", "txtOperator" })
                     {
-                        Text<TextBox>(form, name).Text = "";
+                        Named<TextBox>(form, name).Text = "";
                     }
-                    string path = Text<TextBox>(form, "txtSavePath").Text;
-                    Text<TextBox>(form, "txtSavePath").Text = "";
+                    string path = Named<TextBox>(form, "txtSavePath").Text;
+                    Named<TextBox>(form, "txtSavePath").Text = "";
                     Modal.Click(form, "确定");
-                    Text<TextBox>(form, "txtSavePath").Text = path;
+                    Named<TextBox>(form, "txtSavePath").Text = path;
                     Modal.Click(form, "确定");
                 }, Modal.Press("No"), Modal.Press("OK"), Modal.Press("OK"));
                 Assert.Equal(DialogResult.OK, dialog.ShowDialog());

@@ -33,8 +33,8 @@ namespace TOFMS.Tests
                 timer.Stop();
                 timer.Dispose();
                 form.Tag = "answered";
-                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                Seen.Add(text == null ? form.Text : (string)text.GetValue(form));
+                FieldInfo messageField = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                Seen.Add(messageField == null ? form.Text : (string)messageField.GetValue(form));
                 Answer(answers.Skip(1).ToArray());
                 answers[0](form);
             };
