@@ -44,7 +44,8 @@ case "${1:-}" in
     out=tests/bin/Debug/net48
     set +e
     # Mono reports X11 errors of controls placed before their window is mapped; they are harmless and left out.
-    timeout 1800 xvfb-run -a mono "$out/xunit.console.exe" "$out/TOFMS.Tests.dll" -noshadow -parallel none \
+    # Each test is named as it starts and ends, and the run is cut off well inside CI's own limit, so a test that hangs is named.
+    timeout 900 xvfb-run -a mono "$out/xunit.console.exe" "$out/TOFMS.Tests.dll" -noshadow -parallel none -verbose \
       | grep --line-buffered -v -E '^(X11 Error encountered|  Error:|  Request:|  Resource ID:|  Serial:|  Hwnd:|  Control:|  at )' \
       | tee test-output.txt
     status=${PIPESTATUS[0]}
