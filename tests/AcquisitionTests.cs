@@ -30,6 +30,8 @@ namespace TOFMS.Tests
         public static string Collect(int cycles, SpectrumSource source = null)
         {
             Setup.Start();
+            // The timer's first tick, due at once, is posted to this thread, where it finds the timer stopped; on a worker it ran beside the ticks below.
+            Setup.UiThread();
             UseSpectra();
             manager.dataManger = source ?? manager.dataManger;
             manager.InitCircleDatas(true);

@@ -24,6 +24,8 @@ namespace TOFMS.Tests
         private static readonly Lazy<string> collected = new Lazy<string>(() =>
         {
             Setup.Start();
+            // The timer ticks on this thread while it pumps, so no tick is still running on a worker when the run is used.
+            Setup.UiThread();
             manager.dataManger = new SpectrumSource { Peaks = { { 78, 1000 }, { 92, 500 }, { 106, 150 } } };
             manager.InitCircleDatas(true);
             string run = GlobalManager.FileName;
